@@ -24,10 +24,9 @@ public class BlackStone : MonoBehaviour {
 		//스타일 적용
 		gameObject.renderer.material.SetTexture("_MainTex", stoneTex);		
 		
-		// setAtt runs before the base attack is set, so a subclass value in m_Att is overwritten
-		// with 50 here.
-		setAtt();
+		// The base attack is set first, so a subclass value set in setAtt stands.
 		m_Att=50;
+		setAtt();
 		
 		if(UserInfo.gameMode==2){
 			// In game mode 2 damage grows by 10 per infinity level, e.g. level 3 gives 50 + 30 =

@@ -163,7 +163,8 @@ public class PowerStone : MonoBehaviour {
 			if(zRobotScript.Hp > UserInfo.maxHp){
 				zRobotScript.Hp = UserInfo.maxHp;
 			}
-			zRobotScript.mainUI.setUIPointMoney();
+			zRobotScript.mainUI.UpDateHp();
+			zRobotScript.UpDateHpBar();
 		}else{
 			zRobotScript.WaveScript.GetPowerStone++;
 		}

@@ -68,9 +68,9 @@ public class WarningReset : CutSceneWithNotAni {
 					this.WaveScript.IsGameState=11;
 					
 					//몹 삭제- 몹의 대쉬가 남아있어서 몹도 삭제시켜줘야 대쉬가 안남는다
-					GameObject[] mobs=GameObject.FindGameObjectsWithTag ("Number");
-					// Enemies tagged Number are removed so a dash still in progress does not carry
-					// over into the reset game.
+					GameObject[] mobs=GameObject.FindGameObjectsWithTag ("NormalEnemy");
+					// Enemies are removed so a dash still in progress does not carry over into the
+					// reset game.
 					for(int i=0;i<mobs.Length;i++){
 						if(mobs[i]){
 							Destroy(mobs[i]);

@@ -35,7 +35,7 @@ public class ZRobot : Character
 	public GameObject fixSpawnJoint;
 
 	public GameObject focus;
-	Focus focusScript;
+	Overheat focusScript;
 
 	public GameObject gameExitPopup;
 
@@ -367,7 +367,7 @@ public class ZRobot : Character
 		
 		mainUI = GameObject.Find("Main Camera").GetComponent<MainUI>();
 		
-		focusScript = focus.GetComponent<Focus>();
+		focusScript = focus.GetComponent<Overheat>();
 		
 		ui_OverheatMessage = GameObject.Find("/UI_down/message_overheat");
 		ui_OverheatMessage.active = false;
@@ -990,7 +990,7 @@ public class ZRobot : Character
 								// GameState 11 is set before UnPaused restores timeScale, so Wave
 								// sees it on its next running frame.
 								wave.ClearWave();
-								wave.GameState = 11;
+								wave.IsGameState = 11;
 								UnPaused();
 							}
 						}
@@ -1177,8 +1177,8 @@ public class ZRobot : Character
 			}
 
 			// As above, a positive Horizontal axis pushes regardless of isMoving. Only the
-			// LeftArrow press checks it.
-			if(Input.GetAxis("Horizontal") > 0f || Input.GetKeyDown(KeyCode.LeftArrow) && isMoving)
+			// RightArrow press checks it.
+			if(Input.GetAxis("Horizontal") > 0f || Input.GetKeyDown(KeyCode.RightArrow) && isMoving)
 			{
 				isMoving = false;
 				if(crrPosition == -1 || crrPosition == 1)
@@ -1427,9 +1427,9 @@ public class ZRobot : Character
 			if(Input.GetKeyDown(KeyCode.JoystickButton8))
 			{
 				gunType++;
-				// Cycling is limited to the first UserInfo.stage guns and wraps at both ends. For
-				// example, with stage 2 it alternates between 0 and 1.
-				if(gunType >= UserInfo.stage)
+				// Cycling is limited to the guns unlocked by UserInfo.stage, at most four, and wraps at
+				// both ends. For example, with stage 2 it alternates between 0 and 1.
+				if(gunType >= System.Math.Min(UserInfo.stage, 4))
 					gunType = 0;
 				changeGun(gunType);
 			}
@@ -1438,7 +1438,7 @@ public class ZRobot : Character
 			{
 				gunType--;
 				if(gunType < 0)
-					gunType = UserInfo.stage - 1;
+					gunType = System.Math.Min(UserInfo.stage, 4) - 1;
 				changeGun(gunType);
 			}
 
@@ -1539,7 +1539,7 @@ public class ZRobot : Character
 						if(hit.collider.gameObject.CompareTag("UI_PAUSED_MAINMENU") && Input.GetMouseButtonDown(0))
 						{
 							wave.ClearWave();
-							wave.GameState = 11;
+							wave.IsGameState = 11;
 							UnPaused();
 						}
 					}
@@ -2638,9 +2638,8 @@ public class ZRobot : Character
 		}
 		
 		position.z += 0.3f;
-		// The muzzle effect uses angle, the last touch or mouse angle, while the bullets above use
-		// targetAngle.
-		Instantiate(gunFireEffect,position,Quaternion.Euler(0,0,-angle));
+		// The muzzle effect follows targetAngle, as the bullets above do.
+		Instantiate(gunFireEffect,position,Quaternion.Euler(0,0,-targetAngle));
 		Instantiate(bulletSound);
 	}
 	
@@ -2719,8 +2718,8 @@ public class ZRobot : Character
 
 		UpDateHpBar();
 
-		// Only HP below zero ends the game. HP reaching exactly 0 leaves play running.
-		if(m_Hp < 0)
+		// HP at or below zero ends the game.
+		if(m_Hp <= 0)
 		{
 			m_Hp = 0;
 			if(!wave.IsGameOver && wave.IsGameState != 100)
