@@ -80,7 +80,14 @@ namespace UnityEngine
 		internal static IEnumerable<GameObject> Live() => scene;
 		internal static IEnumerable<BoxCollider> Colliders() => scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<BoxCollider>()).Where(b => !b.removed);
 
-		internal static Type FindType(string name) => AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t))).First(t => t != null);
+		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+
+		internal static Type FindType(string name)
+		{
+			if (!types.TryGetValue(name, out var type))
+				types[name] = type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
+			return type;
+		}
 
 		internal static void Awake(Component c)
 		{
