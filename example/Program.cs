@@ -73,8 +73,8 @@ public static class Program
 			: (GameObject)UnityEngine.Object.Instantiate(prefab);
 		var mini = g.GetComponent<PowerStoneMini>();
 		if (mini != null && a.Length > 5) mini.Kind = int.Parse(a[5]);
-		var reset = World.Objects.Select(o => o.GetComponent<WarningReset>()).FirstOrDefault(r => r != null);
-		if (reset != null) reset.WaveScript = GameObject.Find("Wave").GetComponent<Wave>();
+		foreach (var reset in World.Objects.Select(o => o.GetComponent<WarningReset>()).Where(r => r != null && r.WaveScript == null))
+			reset.WaveScript = GameObject.Find("Wave").GetComponent<Wave>();
 		Console.WriteLine("spawned " + g.name);
 	}
 
