@@ -92,7 +92,7 @@ namespace UnityEngine
 	{
 		public const float PixelsPerUnit = 100, ScreenWidth = 800, ScreenHeight = 480;
 
-		public static Camera main => World.Live().Where(g => g.activeSelf && g.CompareTag("MainCamera")).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		public static Camera main => World.scene.Where(g => g.activeSelf && g.CompareTag("MainCamera")).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
 		public Vector3 ScreenToWorldPoint(Vector3 screen)
 		{

@@ -85,7 +85,7 @@ namespace UnityEngine
 		}
 
 		public static GameObject Find(string path) => World.Find(path);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => World.Live().Where(g => g.activeSelf && g.tagName == tag).ToArray();
+		public static GameObject[] FindGameObjectsWithTag(string tag) => World.scene.Where(g => g.activeSelf && g.tagName == tag).ToArray();
 	}
 
 	public class Component : Object
@@ -191,7 +191,5 @@ namespace UnityEngine
 			parentTransform = p;
 			p.children.Add(this);
 		}
-
-		internal string Path => parentTransform == null ? "/" + name : parentTransform.Path + "/" + name;
 	}
 }

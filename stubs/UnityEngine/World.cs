@@ -77,7 +77,6 @@ namespace UnityEngine
 
 		static bool Running(Component c) => !c.removed && c.gameObject.activeSelf && !c.gameObject.destroyed;
 		static IEnumerable<GameObject> Tree(GameObject g) => new[] { g }.Concat(g.transform.children.ToArray().SelectMany(t => Tree(t.gameObject)));
-		internal static IEnumerable<GameObject> Live() => scene;
 		internal static IEnumerable<BoxCollider> Colliders() => scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<BoxCollider>()).Where(b => !b.removed);
 
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
