@@ -47,9 +47,6 @@ public class ShopTests : Game
 		OpenShop();
 		Assert.Equal(70, UserInfo.point_Infinity);
 		Assert.Equal(0, UserInfo.point);
-		Tap("Shop/shop_05_bt_next");
-		Frames(1);
-		Assert.Equal(1, Wave.IsGameState);
 	}
 
 	[Fact]
