@@ -17,7 +17,11 @@ public abstract class Game : IDisposable
 		Scene.Load();
 	}
 
-	public void Dispose() => Assert.Empty(World.Errors);
+	public void Dispose()
+	{
+		Directory.Delete(saveDir, true);
+		Assert.Empty(World.Errors);
+	}
 
 	protected static ZRobot Robot => GameObject.Find("ZROBOT").GetComponent<ZRobot>();
 	protected static Wave Wave => GameObject.Find("Wave").GetComponent<Wave>();
