@@ -8,7 +8,8 @@ using Xunit;
 /// <summary>Loads the example's scene with a fresh save folder and drives it as a player would.</summary>
 public abstract class Game : IDisposable
 {
-	protected readonly string saveDir = Directory.CreateTempSubdirectory("zrobot").FullName;
+	/// <summary>Not created here: the game's first save makes it, as on a new device.</summary>
+	protected readonly string saveDir = Path.Combine(Path.GetTempPath(), "zrobot" + Path.GetRandomFileName());
 
 	protected Game()
 	{

@@ -135,7 +135,7 @@ public class RobotTests : Game
 	}
 
 	[Fact]
-	public void On_Android_RightArrow_pushes_and_LeftArrow_raises_the_shield()
+	public void On_Android_RightArrow_or_the_held_axis_pushes_and_LeftArrow_or_the_axis_raises_the_shield()
 	{
 		Application.platform = RuntimePlatform.Android;
 		Key(KeyCode.RightArrow);
@@ -145,6 +145,17 @@ public class RobotTests : Game
 		Frames(40);
 		Key(KeyCode.LeftArrow);
 		Assert.True(Robot.IsDefense);
+		Frames(40);
+
+		Input.SetAxis("Horizontal", 1);
+		Frames(10);
+		Assert.Equal(2.934254f, Robot.transform.position.x, 3);
+		Input.SetAxis("Horizontal", 0);
+		Frames(10);
+		Assert.Equal(3.234254f, Robot.transform.position.x, 3);
+		Input.SetAxis("Horizontal", -1);
+		Frames(10);
+		Assert.Equal(-0.5f, Find("/ZROBOT/z_shield").transform.localPosition.x, 3);
 	}
 
 	[Fact]

@@ -162,7 +162,9 @@ namespace UnityEngine
 	{
 		/// <summary>Set by the host.</summary>
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsEditor;
-		public static string persistentDataPath => Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") ?? Directory.GetCurrentDirectory();
+		/// <summary>Created when it does not exist, as the engine does.</summary>
+		public static string persistentDataPath =>
+			Directory.CreateDirectory(Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") ?? Directory.GetCurrentDirectory()).FullName;
 	}
 
 	/// <summary>

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -12,6 +13,7 @@ public class iTween : MonoBehaviour
 	static readonly List<iTween> running = new List<iTween>();
 
 	Kind kind;
+	Hashtable args;
 	Vector3 from, to, through;
 	bool curve, isLocal, ignoreTimeScale, loop, stopped;
 	float duration, elapsed;
@@ -23,6 +25,7 @@ public class iTween : MonoBehaviour
 		Vector3 now = local ? target.transform.localPosition : target.transform.position;
 		Vector3 end = args.ContainsKey("position") ? (Vector3)args["position"] : Axes(args, now);
 		var tween = Begin(target, Kind.Move, args, now, end);
+		if (tween == null) return;
 		if (args["path"] is Vector3[] path)
 		{
 			// A quadratic curve that leaves from here, passes the first point halfway and ends at the last.
@@ -35,24 +38,24 @@ public class iTween : MonoBehaviour
 	}
 
 	public static void ScaleTo(GameObject target, Hashtable args) =>
-		Begin(target, Kind.Scale, args, target.transform.localScale, (Vector3)args["scale"]).Run();
+		Begin(target, Kind.Scale, args, target.transform.localScale, (Vector3)args["scale"])?.Run();
 
 	public static void ScaleFrom(GameObject target, Hashtable args)
 	{
 		Vector3 end = target.transform.localScale;
-		Begin(target, Kind.Scale, args, (Vector3)args["scale"], end).Run();
+		Begin(target, Kind.Scale, args, (Vector3)args["scale"], end)?.Run();
 	}
 
 	public static void RotateTo(GameObject target, Hashtable args)
 	{
 		Vector3 now = target.transform.rotation.eulerAngles;
-		Begin(target, Kind.Rotate, args, now, Axes(args, now)).Run();
+		Begin(target, Kind.Rotate, args, now, Axes(args, now))?.Run();
 	}
 
 	public static void FadeTo(GameObject target, Hashtable args)
 	{
 		float alpha = target.renderer.material.color.a;
-		Begin(target, Kind.Fade, args, new Vector3(alpha, 0, 0), new Vector3(Convert.ToSingle(args["alpha"]), 0, 0)).Run();
+		Begin(target, Kind.Fade, args, new Vector3(alpha, 0, 0), new Vector3(Convert.ToSingle(args["alpha"]), 0, 0))?.Run();
 	}
 
 	/// <summary>Stops every tween running on the target where it stands.</summary>
@@ -64,15 +67,33 @@ public class iTween : MonoBehaviour
 			if (t == null || (t.gameObject == target && (kind == null || t.kind == kind))) t.Finish(false);
 	}
 
+	static bool Same(Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count) return false;
+		foreach (DictionaryEntry e in a)
+		{
+			object other = b[e.Key];
+			if (e.Value is Vector3[] path && other is Vector3[] otherPath ? !path.SequenceEqual(otherPath) : !Equals(e.Value, other))
+				return false;
+		}
+		return true;
+	}
+
 	static Vector3 Axes(Hashtable args, Vector3 v) => new Vector3(Get(args, "x", v.x), Get(args, "y", v.y), Get(args, "z", v.z));
 	static float Get(Hashtable args, string key, float otherwise) => args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise;
 
-	/// <summary>A new tween replaces one of the same kind already on the target.</summary>
+	/// <summary>
+	/// A new tween replaces one of the same kind already on the target, unless that one was started
+	/// with the same arguments: then the call is dropped and gives null.
+	/// </summary>
 	static iTween Begin(GameObject target, Kind kind, Hashtable args, Vector3 from, Vector3 to)
 	{
+		foreach (var tween in running)
+			if (tween != null && tween.gameObject == target && tween.kind == kind && Same(tween.args, args)) return null;
 		StopAll(target, kind);
 		var t = target.AddComponent("iTween") as iTween;
 		t.kind = kind;
+		t.args = args;
 		t.from = from;
 		t.to = to;
 		t.duration = Get(args, "time", 1);
