@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +62,10 @@ public abstract class Game : IDisposable
 		Frames(6);
 		Assert.NotNull(Find("Shop"));
 	}
+
+	/// <summary>The number an HSNumber digit array shows.</summary>
+	protected static int Shown(object owner, string array) =>
+		int.Parse(string.Concat(Field<GameObject[]>(owner, array).Where(d => d).Select(d => (int)Math.Round(d.renderer.material.mainTextureOffset.x * 10))));
 
 	protected static T Field<T>(object target, string name) =>
 		(T)target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(target);

@@ -193,8 +193,7 @@ public class RobotTests : Game
 		Frames(12);
 		Assert.Equal(950, Robot.Hp);
 		Assert.Equal((3.4f - 1.57f / 1000 * 950) * 1.17f, Find("/UI_up/game_UI_hp").transform.position.x, 4);
-		var digits = World.Objects.Where(g => g.name == "digit(Clone)").Select(g => g.renderer.material.mainTextureOffset.x);
-		Assert.Equal(new[] { 0.9f, 0.5f, 0f }, digits);
+		Assert.Equal(950, Shown(Robot.mainUI, "hpNumber"));
 
 		Robot.IsDefense = true;
 		Spawn("blackStone", 2.2f, 0);
@@ -204,6 +203,12 @@ public class RobotTests : Game
 
 		Frames(60);
 		Assert.Equal(925 + UserInfo.healSpeed, Robot.Hp);
+
+		Robot.Hp = 40;
+		Spawn("blackStone", 2.2f, 0);
+		Frames(12);
+		Assert.Equal(0, Shown(Robot.mainUI, "hpNumber"));
+		Assert.Equal(3.4f * 1.17f, Find("/UI_up/game_UI_hp").transform.position.x, 4);
 	}
 
 	[Fact]

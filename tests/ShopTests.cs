@@ -8,9 +8,7 @@ public class ShopTests : Game
 {
 	static Shop Shop => Find("Shop").GetComponent<Shop>();
 
-	/// <summary>The number an HSNumber digit array shows.</summary>
-	static int Shown(string array) =>
-		int.Parse(string.Concat(Field<GameObject[]>(Shop, array).Where(d => d).Select(d => (int)Math.Round(d.renderer.material.mainTextureOffset.x * 10))));
+	static int Shown(string array) => Shown(Shop, array);
 
 	string Saved(string field) => File.ReadAllLines(Path.Combine(saveDir, "userinfo.txt")).Single(l => l.StartsWith(field + "="));
 
@@ -30,12 +28,16 @@ public class ShopTests : Game
 		Assert.Equal("crrHp=950", Saved("crrHp"));
 		Assert.Equal(120, Shown("pointNumber"));
 
+		Tap("Shop/shop_01_bt_gun05");
+		Tap("Shop/shop_UI_android_sel2/shop_armor_repair");
 		Tap("Shop/shop_05_bt_next");
 		Assert.Null(Find("Shop"));
 		Frames(1);
 		Assert.Equal(1, Wave.IsGameState);
 		Assert.True(Robot.IsControl);
 		Assert.Equal(0, Wave.GetPoint);
+		Assert.Equal((1000, 0, 200), (Shown(Robot.mainUI, "hpNumber"), Shown(Robot.mainUI, "pointNumber"), Shown(Robot.mainUI, "moneyNumber")));
+		Assert.Equal((3.4f - 1.57f) * 1.17f, Find("/UI_up/game_UI_hp").transform.position.x, 4);
 	}
 
 	[Fact]
@@ -151,6 +153,12 @@ public class ShopTests : Game
 		Assert.Equal(1, UserInfo.attackLevel3);
 		Tap("att2PopUp(Clone)/no");
 		Assert.Null(Find("att2PopUp(Clone)"));
+
+		UserInfo.money = 200000;
+		Tap("Shop/shop_01_bt_gun05");
+		Tap("Shop/shop_05_bt_x2");
+		Frames(1);
+		Assert.Equal("Untagged", Find("att2PopUp(Clone)/buy").tag);
 	}
 
 	[Fact]

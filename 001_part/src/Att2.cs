@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The attack-x2 offer from the shop, on the model of Cool2: the popup's x is the gun (0 to 3).
+/// The attack-x2 offer from the shop, on the model of Cool2: the popup's x is the gun (0 to 3), or 4
+/// on the armour tab, which has no attack level and keeps the offer locked.
 /// </summary>
 public class Att2 : MonoBehaviour
 {
@@ -42,7 +43,8 @@ public class Att2 : MonoBehaviour
 		case 0: return UserInfo.attackLevel1;
 		case 1: return UserInfo.attackLevel2;
 		case 2: return UserInfo.attackLevel3;
-		default: return UserInfo.attackLevel4;
+		case 3: return UserInfo.attackLevel4;
+		default: return 2;
 		}
 	}
 	

@@ -122,6 +122,9 @@ public class Wave : MonoBehaviour {
 		isGameOver = false;
 		zRobotScript.IsControl = true;
 		setRobot();
+		zRobotScript.mainUI.UpDateHp();
+		zRobotScript.UpDateHpBar();
+		zRobotScript.mainUI.setUIPointMoney();
 		gameState = 1;
 	}
 	

@@ -2714,10 +2714,6 @@ public class ZRobot : Character
 			m_Hp = m_Hp - (att - m_Armor);
 		}
 
-		mainUI.UpDateHp();
-
-		UpDateHpBar();
-
 		// HP at or below zero ends the game.
 		if(m_Hp <= 0)
 		{
@@ -2733,6 +2729,10 @@ public class ZRobot : Character
 				controllerEnable = false;
 			}
 		}
+
+		mainUI.UpDateHp();
+
+		UpDateHpBar();
 	}
 	
 	public void UpDateHpBar()
