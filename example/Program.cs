@@ -85,8 +85,10 @@ public static class Program
 			string path = Path(g);
 			if (!path.StartsWith(under) && !path.StartsWith("/" + under)) continue;
 			var m = g.renderer?.material;
-			Console.WriteLine($"{path} tag={g.tag} active={g.active} pos={g.transform.position} scale={g.transform.localScale}"
-				+ (m == null ? "" : $" tex={m.mainTexture?.name} offset={m.mainTextureOffset}"));
+			var audio = g.GetComponent<AudioSource>();
+			Console.WriteLine($"{path} tag={g.tag} active={g.active} pos={g.transform.position} scale={g.transform.localScale} rot={g.transform.rotation.eulerAngles.z:0.#}"
+				+ (m == null ? "" : $" tex={m.mainTexture?.name} offset={m.mainTextureOffset} alpha={m.color.a:0.###}")
+				+ (audio == null ? "" : $" playing={audio.isPlaying} mute={audio.mute}"));
 		}
 	}
 

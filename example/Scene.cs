@@ -132,7 +132,7 @@ public static class Scene
 		ui.pointPosition = new Vector3(-2.0f, 2.2f, 9.8f);
 		ui.moneyPosition = new Vector3(-2.0f, 1.95f, 9.8f);
 
-		With<BlackView>(O("BlackView", 0, 0, 0.5f, null, 8, 4.8f));
+		With<BlackView>(O("BlackView", 0, 0, 0.5f, null, 8, 4.8f)).renderer.material.color = new Color(0, 0, 0, 0);
 		var wave = With<Wave>(O("Wave", 0, 0, 0));
 		wave.shop = Prefabs["shop"];
 		wave.endingCutScene = Prefabs["ending"];
@@ -177,7 +177,7 @@ public static class Scene
 	{
 		foreach (var digit in new[] { "digit", "digitGreen", "digitYellow" }) Prefab(digit, O(digit, 0, 0, 9.5f, null, 0.08f, 0.1f));
 		Prefab("gameOver", O("gameOver", 0, 0, 2, null, 4, 2));
-		foreach (var name in new[] { "gunFireEffect", "shield", "coin", "innerFocus", "moneyEff" }) Prefab(name, O(name, 0, 0, 5));
+		foreach (var name in new[] { "gunFireEffect", "shield", "innerFocus", "moneyEff" }) Prefab(name, O(name, 0, 0, 5));
 		foreach (var name in new[] { "bulletSound", "selectSound", "goldSound", "powerStoneGetSound", "zolraPowerSound" }) Sound(name);
 		With<MoneyEff>(Prefabs["moneyEff"]);
 		for (int i = 1; i <= 4; i++)
@@ -223,13 +223,13 @@ public static class Scene
 		(mini.redStone, mini.greenStone, mini.blueStone, mini.jewelleryStone, mini.blingTexture) = (T("stone_red"), T("stone_green"), T("stone_blue"), T("stone_jewel"), T("bling"));
 		Prefab("powerStoneMini", mini.gameObject);
 
+		With<Money>(Prefab("money", O("money", 0, 0, 5))).moneyFlyEff = Prefabs["moneyEff"];
 		var moneyAni = With<MoneyAni>(O("moneyAni", 0, 0, 9.8f));
-		moneyAni.moneyPlane = Prefabs["coin"];
+		moneyAni.moneyPlane = Prefabs["money"];
 		Prefab("moneyAni", moneyAni.gameObject);
 		var moneyAniCash = With<MoneyAniCash>(O("moneyAniCash", 0, 0, 10));
-		moneyAniCash.moneyPlane = Prefabs["coin"];
+		moneyAniCash.moneyPlane = Prefabs["money"];
 		Prefab("moneyAniCash", moneyAniCash.gameObject);
-		With<Money>(Prefab("money", O("money", 0, 0, 5))).moneyFlyEff = Prefabs["moneyEff"];
 		With<Jijijic>(Prefab("jijijic", O("jijijic", 0, 0, 5))).effect = T("jijijic");
 		With<BossWeakPoint>(Prefab("bossWeakPoint", O("bossWeakPoint", 0, 0, 6))).innerFocus = Prefabs["innerFocus"];
 		With<Number>(Prefab("numberSpinner", O("numberSpinner", 0, 0, 5))).mainTex = T("number_sheet");
@@ -300,7 +300,7 @@ public static class Scene
 			O("Shop/shop_05_damage" + i, -1.2f + 0.15f * i, 0.2f, 9.5f, null, 0.12f, 0.1f);
 			O("Shop/shop_05_speed_on" + i, -1.2f + 0.15f * i, 0, 9.5f, null, 0.12f, 0.1f);
 		}
-		for (int i = 2; i <= 4; i++) O("Shop/GunLock" + i, -3.4f, tabY[i - 1], 9.4f, null, 0.9f, 0.5f);
+		for (int i = 2; i <= 4; i++) O("Shop/GunLock" + i, -3.4f, tabY[i - 1], 9.4f, "Untagged", 0.9f, 0.5f);
 		O("Shop/gunImage", -0.6f, 1.0f, 9.6f, null, 1.2f, 0.6f);
 		O("Shop/gunText", -0.6f, 1.5f, 9.6f, null, 1.2f, 0.2f);
 		var shop = With<Shop>(root);

@@ -59,16 +59,18 @@ public class EffectTests : Game
 	}
 
 	[Fact]
-	public void Coins_fly_to_the_counter_and_trails_fade_behind_the_money()
+	public void Coins_fly_to_the_counter_and_go_and_trails_fade_behind_the_money()
 	{
 		Spawn("moneyAni", 1, 0, 9.8f);
 		Frames(3);
-		var first = World.Objects.First(g => g.name == "coin(Clone)");
+		var first = World.Objects.First(g => g.name == "money(Clone)");
 		Frames(12);
 		Assert.Equal(new Vector3(1, 0, 9.8f).ToString(), first.transform.position.ToString());
 		Frames(3);
 		Assert.Null(Find("moneyAni(Clone)"));
-		Assert.True(Count("coin(Clone)") > 10);
+		Assert.True(Count("money(Clone)") > 10);
+		Frames(35);
+		Assert.Equal(0, Count("money(Clone)") + Count("moneyEff(Clone)"));
 
 		Spawn("money", 0, 0);
 		Frames(4);
@@ -115,6 +117,7 @@ public class EffectTests : Game
 	[Fact]
 	public void The_black_view_fades_out_and_the_digit_spinner_stops_when_told()
 	{
+		Assert.Equal(0, Find("BlackView").renderer.material.color.a);
 		Wave.fadeInInitial();
 		Assert.Equal(1, Find("BlackView").renderer.material.color.a);
 		Frames(46);

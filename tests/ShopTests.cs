@@ -61,6 +61,8 @@ public class ShopTests : Game
 		Assert.Equal(400, Shown("needNextMoneyNumber"));
 		Assert.Null(Find("Shop/GunLock3"));
 		Assert.NotNull(Find("Shop/GunLock4"));
+		Tap("Shop/shop_01_bt_gun04");
+		Assert.Equal(200, Shown("needMoneyNumber"));
 
 		Tap("Shop/shop_05_bt_upgrade");
 		Assert.Equal(1, UserInfo.weapon_1_Level);
@@ -129,6 +131,7 @@ public class ShopTests : Game
 	public void The_x2_offers_are_bought_once_each_while_money_lasts()
 	{
 		UserInfo.money = 400000;
+		UserInfo.stage = 3;
 		OpenShop();
 		Tap("Shop/shop_01_bt_gun02");
 		Tap("Shop/shop_05_bt_max");

@@ -47,7 +47,8 @@ namespace UnityEngine
 		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0;
 
 		/// <summary>Host: a key name as the game or a player types it ("escape", "W", "JoystickButton7").</summary>
-		public static KeyCode ParseKey(string name) => Enum.Parse<KeyCode>(name, true);
+		public static KeyCode ParseKey(string name) =>
+			Enum.Parse<KeyCode>(Enum.GetNames<KeyCode>().FirstOrDefault(n => n.Equals(name, StringComparison.OrdinalIgnoreCase)) ?? throw new ArgumentException("no key named " + name));
 
 		/// <summary>Host: presses the pointer at a screen point, held until Release.</summary>
 		public static void Press(Vector3 screen) { pointerHeld = true; pointer = screen; }
