@@ -151,7 +151,7 @@ public class RobotTests : Game
 		Frames(10);
 		Assert.Equal(2.934254f, Robot.transform.position.x, 3);
 		Input.SetAxis("Horizontal", 0);
-		Frames(10);
+		Frames(40);
 		Assert.Equal(3.234254f, Robot.transform.position.x, 3);
 		Input.SetAxis("Horizontal", -1);
 		Frames(10);

@@ -31,6 +31,10 @@ public class PowerStone : MonoBehaviour {
 	private int m_Kind;
 	private float m_rastChangeColor;
 
+	// One generator for every stone: generators made in the same tick share their time seed
+	// and would roll the same kind.
+	private static System.Random rand = new System.Random ();
+
 	private int stoneMoney = 500;
 	private int stoneHeal = 500;
 
@@ -52,7 +56,6 @@ public class PowerStone : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
-		System.Random rand = new System.Random ();
 		// Next(6) returns 0 to 5, so every kind has a texture and a reward branch.
 		m_Kind = rand.Next(POWERSTONEKIND_);
 		m_Texture [0] = redStone;
@@ -138,13 +141,14 @@ public class PowerStone : MonoBehaviour {
 		if (gameObject) {
 			effClone = (GameObject)Instantiate (stoneFlyEff, gameObject.transform.position, Quaternion.Euler (0, 0, 0));
 			Vector3 tscale = effClone.transform.localScale;
-			// Each trail piece grows less than the last: +0.8, +0.75, +0.7 and so on, going
-			// negative after 16 steps.
+			// Each trail piece grows less than the last: +0.8, +0.75, +0.7 and so on, down to
+			// no bonus after 16 steps.
 			tscale.x += effScale;
 			tscale.y += effScale;
 			effClone.transform.localScale = tscale;
 
-			effScale -= 0.05f;
+			if (effScale > 0.0f)
+				effScale -= 0.05f;
 			StartCoroutine (this.waitForCreatEff (0.02f));
 		}
 	}

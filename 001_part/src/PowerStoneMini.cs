@@ -151,8 +151,9 @@ public class PowerStoneMini : MonoBehaviour {
 			tscale.y += effScale;
 			effClone.transform.localScale = tscale;
 			
-			// The scale bonus shrinks by 0.05 per piece, so the trail tapers.
-			effScale -= 0.05f;
+			// The scale bonus shrinks by 0.05 per piece down to none, so the trail tapers.
+			if (effScale > 0.0f)
+				effScale -= 0.05f;
 			StartCoroutine (this.waitForCreatEff (0.02f));
 		}
 	}

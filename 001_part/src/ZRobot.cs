@@ -1140,10 +1140,12 @@ public class ZRobot : Character
 				}
 			}
 
-			// && binds tighter than ||. A negative Horizontal axis raises the shield without the
-			// isMoving, isAnimation or isDefense checks. Only the LeftArrow key press is gated by
-			// them.
-			if(Input.GetAxis("Horizontal") < 0f || Input.GetKeyDown(KeyCode.LeftArrow) && isMoving && !isAnimation && !isDefense)
+			// A negative Horizontal axis or a LeftArrow press raises the shield, both gated by the
+			// isMoving, isAnimation and isDefense checks. Holding the axis keeps isLeftButton true,
+			// which delays the retract, as holding the Left touch does.
+			if(Input.GetAxis("Horizontal") < 0f)
+				isLeftButton = true;
+			if((Input.GetAxis("Horizontal") < 0f || Input.GetKeyDown(KeyCode.LeftArrow)) && isMoving && !isAnimation && !isDefense)
 			{
 				isMoving = false;
 				isDefense = true;
@@ -1176,9 +1178,9 @@ public class ZRobot : Character
 				StartCoroutine(waitForEndDefenceAnimation(0.3f));
 			}
 
-			// As above, a positive Horizontal axis pushes regardless of isMoving. Only the
-			// RightArrow press checks it.
-			if(Input.GetAxis("Horizontal") > 0f || Input.GetKeyDown(KeyCode.RightArrow) && isMoving)
+			// As above, a positive Horizontal axis or a RightArrow press pushes, both gated by
+			// isMoving.
+			if((Input.GetAxis("Horizontal") > 0f || Input.GetKeyDown(KeyCode.RightArrow)) && isMoving)
 			{
 				isMoving = false;
 				if(crrPosition == -1 || crrPosition == 1)
