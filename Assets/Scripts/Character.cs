@@ -17,5 +17,5 @@ public abstract class Character : MonoBehaviour {
 	}
 	
 	public abstract void Move();
-	public abstract void Attact();
+	public abstract void Attack();
 }

@@ -836,7 +836,7 @@ public class ZRobot : Character
 							// the first press usually fires at once.
 							if(interval > m_AttSpeed4[ gunType ])
 							{
-								Attact();
+								Attack();
 								interval = 0f;
 							}
 							else
@@ -1316,7 +1316,7 @@ public class ZRobot : Character
 			{
 				if(interval > m_AttSpeed4[ gunType ])
 				{
-					Attact();
+					Attack();
 					interval = 0f;
 				}
 				else
@@ -1729,7 +1729,7 @@ public class ZRobot : Character
 						
 						if(interval > m_AttSpeed4[ gunType ])
 						{
-							Attact();
+							Attack();
 							interval = 0f;
 						}
 						else
@@ -1990,7 +1990,7 @@ public class ZRobot : Character
 					{
 						if(interval > m_AttSpeed4[ gunType ])
 						{
-							Attact();
+							Attack();
 							interval = 0f;
 						}
 						else
@@ -2443,7 +2443,7 @@ public class ZRobot : Character
 		
 	}
 	
-	public override void Attact()
+	public override void Attack()
 	{
 		// Overheat model: each shot adds the gun's shot interval to its heat. Going past
 		// gunHeatingTimeFixed clamps the heat and locks the gun until it cools to 0. For example,
@@ -2469,14 +2469,14 @@ public class ZRobot : Character
 		
 		// This is the bullet origin at firing time. Gun 1 passes a copy to the delayed second
 		// volley, and the y edits below only affect this volley.
-		attactTempPosition = spwanPoint.transform.position;
+		attackTempPosition = spwanPoint.transform.position;
 		
 		if(gunType == 0)
 		{
 			if(UserInfo.ach_gun1_fire_count < 5010)
 				UserInfo.ach_gun1_fire_count ++;
 
-			bulletClone = (GameObject) Instantiate(bullet,attactTempPosition,Quaternion.Euler(0,0,-targetAngle));
+			bulletClone = (GameObject) Instantiate(bullet,attackTempPosition,Quaternion.Euler(0,0,-targetAngle));
 			// VelocityChange sets the speed directly, ignoring mass, with the same negative-x
 			// direction as the aim ray.
 			bulletClone.rigidbody.AddForce(Mathf.Cos(targetAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(targetAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
@@ -2490,58 +2490,58 @@ public class ZRobot : Character
 
 			// Gun 1 fires twice. The second volley comes 0.05 s later, rereads targetAngle and
 			// adds ±3 degree spread at higher weapon_2_Level.
-			StartCoroutine(waitForIdleDubleAtt(0.05f,attactTempPosition));
-			attacTempAngle = targetAngle;
+			StartCoroutine(waitForIdleDoubleAtt(0.05f,attackTempPosition));
+			attackTempAngle = targetAngle;
 			// weapon_2_Level bands decide the bullets per volley: under 10 one offset down, under
 			// 20 one, under 40 two at ±0.06, otherwise three at 0, -0.2 and +0.2.
 			if(UserInfo.weapon_2_Level < 10)
 			{
 
-				attactTempPosition.y -= 0.04f;
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				attackTempPosition.y -= 0.04f;
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else if(UserInfo.weapon_2_Level < 20)
 			{
 
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else if(UserInfo.weapon_2_Level < 30)
 			{
 
-				attactTempPosition.y -= 0.06f;
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				attackTempPosition.y -= 0.06f;
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 
-				attactTempPosition.y += 0.12f;
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				attackTempPosition.y += 0.12f;
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else if(UserInfo.weapon_2_Level < 40)
 			{
 
-				attactTempPosition.y -= 0.06f;
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				attackTempPosition.y -= 0.06f;
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 
-				attactTempPosition.y += 0.12f;
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				attackTempPosition.y += 0.12f;
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else
 			{
 
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 
-				attactTempPosition.y -= 0.2f;
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				attackTempPosition.y -= 0.2f;
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 
-				attactTempPosition.y += 0.4f;
-				bulletClone = (GameObject) Instantiate(bullet2,attactTempPosition,Quaternion.Euler(0,0,-attacTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				attackTempPosition.y += 0.4f;
+				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 			}
 			
@@ -2576,67 +2576,67 @@ public class ZRobot : Character
 		Instantiate(gunFireEffect,effectPosition,Quaternion.Euler(0,0,-targetAngle));
 	}
 	
-	IEnumerator waitForIdleDubleAtt(float waitTime,Vector3 position)
+	IEnumerator waitForIdleDoubleAtt(float waitTime,Vector3 position)
 	{
 		yield return new WaitForSeconds(waitTime);
-		attacTempAngle = targetAngle;
+		attackTempAngle = targetAngle;
 		
 		if(UserInfo.weapon_2_Level < 10)
 		{
 			position.y += 0.04f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 		}
 		else if(UserInfo.weapon_2_Level < 20)
 		{
 			// +3 then -6 gives one bullet at +3 and one at -3 degrees. The y shifts +0.01 then
 			// -0.02 likewise leave them at +0.01 and -0.01.
-			attacTempAngle += 3;
+			attackTempAngle += 3;
 			position.y += 0.01f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
-			attacTempAngle -= 6;
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			attackTempAngle -= 6;
 			position.y -= 0.02f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		else if(UserInfo.weapon_2_Level < 30)
 		{
-			attacTempAngle += 3;
+			attackTempAngle += 3;
 			position.y += 0.01f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
-			attacTempAngle -= 6;
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			attackTempAngle -= 6;
 			position.y -= 0.02f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		else if(UserInfo.weapon_2_Level < 40)
 		{
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
-			attacTempAngle += 3;
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			attackTempAngle += 3;
 			position.y += 0.01f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
-			attacTempAngle -= 6;
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			attackTempAngle -= 6;
 			position.y -= 0.02f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		else
 		{
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
-			attacTempAngle += 3;
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			attackTempAngle += 3;
 			position.y += 0.01f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
-			attacTempAngle -= 6;
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			attackTempAngle -= 6;
 			position.y -= 0.02f;
-			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attacTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attacTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attacTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		
 		position.z += 0.3f;
@@ -2690,8 +2690,8 @@ public class ZRobot : Character
 	
 	GameObject targetEnemy;
 
-	Vector3 attactTempPosition;
-	float attacTempAngle;
+	Vector3 attackTempPosition;
+	float attackTempAngle;
 	bool isFire;
 	
 	int att1, att2, att3, att4;
