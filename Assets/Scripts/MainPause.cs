@@ -6,14 +6,14 @@ using UnityEngine;
 /// forcing 1.
 /// </summary>
 public class MainPause : CutSceneWithNotAni {
-	float orizinTimeScale;
+	float originTimeScale;
 	/// <summary>
 	/// Hides the base Awake; the prior time scale must be saved before it is set to zero or it
 	/// would read as 0.
 	/// </summary>
 	void Awake()
 	{
-		orizinTimeScale=Time.timeScale;
+		originTimeScale=Time.timeScale;
 		Time.timeScale = 0.0F;
 	}
 	// Update is called once per frame
@@ -31,7 +31,7 @@ public class MainPause : CutSceneWithNotAni {
 			if(Physics.Raycast(ray, out hit, 10) && hit.collider.CompareTag("MainPause")){
 				// Resuming also clears the global pause flag, which other code reads to know the
 				// game is running.
-				Time.timeScale = orizinTimeScale;
+				Time.timeScale = originTimeScale;
 				UserInfo.isPause=false;
 				Destroy(gameObject);
 			}

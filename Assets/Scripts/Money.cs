@@ -13,15 +13,15 @@ public class Money : MonoBehaviour {
 	void Awake () {
 		// Starts a self-rescheduling chain that drops one effect every 0.1 seconds until the
 		// object is gone.
-		StartCoroutine (this.waitForCreatEff (0.01f));
+		StartCoroutine (this.waitForCreateEff (0.01f));
 	StartCoroutine (this.waitForDestroy (1f));
 	}
 
-	IEnumerator waitForCreatEff (float waitTime) {
+	IEnumerator waitForCreateEff (float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		if (gameObject) {
 			effClone = (GameObject)Instantiate (moneyFlyEff, gameObject.transform.position, Quaternion.Euler (0, 0, 0));
-			StartCoroutine (this.waitForCreatEff (0.1f));
+			StartCoroutine (this.waitForCreateEff (0.1f));
 		}
 	}
 

@@ -19,7 +19,7 @@ public class Overheat : MonoBehaviour {
 		ani.start ();
 	}
 
-	public void playTargettingAni(){
+	public void playTargetingAni(){
 		ani.stop ();
 		ani.start (1);
 	}

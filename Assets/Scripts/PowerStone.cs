@@ -130,13 +130,13 @@ public class PowerStone : MonoBehaviour {
 		//파워스톤 사운드
 		Instantiate (powerStoneGetSound);
 
-		StartCoroutine (this.waitForCreatEff (0.02f));
+		StartCoroutine (this.waitForCreateEff (0.02f));
 		// The reward waits for the same m_ChangeTime as the tween, so it lands when the stone
 		// reaches its target.
 		StartCoroutine (this.waitForMove(m_ChangeTime, zRobotScript));
 	}
 
-	IEnumerator waitForCreatEff (float waitTime) {
+	IEnumerator waitForCreateEff (float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		if (gameObject) {
 			effClone = (GameObject)Instantiate (stoneFlyEff, gameObject.transform.position, Quaternion.Euler (0, 0, 0));
@@ -149,7 +149,7 @@ public class PowerStone : MonoBehaviour {
 
 			if (effScale > 0.0f)
 				effScale -= 0.05f;
-			StartCoroutine (this.waitForCreatEff (0.02f));
+			StartCoroutine (this.waitForCreateEff (0.02f));
 		}
 	}
 	

@@ -137,12 +137,12 @@ public class PowerStoneMini : MonoBehaviour {
 		//파워스톤 사운드
 		Instantiate (powerStoneGetSound);
 		
-		StartCoroutine (this.waitForCreatEff (0.02f));
+		StartCoroutine (this.waitForCreateEff (0.02f));
 		// The reward fires after m_ChangeTime, matching the tween length.
 		StartCoroutine (this.waitForMove(m_ChangeTime, zRobotScript));
 	}
 	
-	IEnumerator waitForCreatEff (float waitTime) {
+	IEnumerator waitForCreateEff (float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		if (gameObject) {
 			effClone = (GameObject)Instantiate (stoneFlyEff, gameObject.transform.position, Quaternion.Euler (0, 0, 0));
@@ -154,7 +154,7 @@ public class PowerStoneMini : MonoBehaviour {
 			// The scale bonus shrinks by 0.05 per piece down to none, so the trail tapers.
 			if (effScale > 0.0f)
 				effScale -= 0.05f;
-			StartCoroutine (this.waitForCreatEff (0.02f));
+			StartCoroutine (this.waitForCreateEff (0.02f));
 		}
 	}
 	

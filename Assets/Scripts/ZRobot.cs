@@ -25,7 +25,7 @@ public class ZRobot : Character
 
 	public GameObject strikeCut;
 	
-	GameObject spwanPoint;
+	GameObject spawnPoint;
 	
 	public GameObject bullet;
 
@@ -113,7 +113,7 @@ public class ZRobot : Character
 	bool isLeftButtonEnable = true;
 	bool isHeadFire = false;
 
-	float nomalBulletSpeed = GameDB.NormalBulletSpeed;
+	float normalBulletSpeed = GameDB.NormalBulletSpeed;
 	
 	/// <summary>
 	/// 1 standing, 0 seated, -1 rising, -2 sitting down.
@@ -447,7 +447,7 @@ public class ZRobot : Character
 
 		leftPadButtonPosition0 = leftPadButton.transform.position;
 		rightPadButtonPosition0 = rightPadButton.transform.position;
-		// The starting gun is built in Awake, so spwanPoint exists before any input runs.
+		// The starting gun is built in Awake, so spawnPoint exists before any input runs.
 		changeGun(gunType);
 		
 		m_powerStoneCount = 0;
@@ -566,8 +566,8 @@ public class ZRobot : Character
 		crrGun.name = "crrgun";
 		crrGun.transform.parent = armJoint.transform;
 		
-		spwanPoint = GameObject.Find("crrgun/spawnPoint");
-		spwanPoint.active = false;
+		spawnPoint = GameObject.Find("crrgun/spawnPoint");
+		spawnPoint.active = false;
 
 		// The gun pops in from 3× scale back to its prefab scale over 0.2 s.
 		Vector3 originScale = crrGun.transform.localScale;
@@ -847,9 +847,9 @@ public class ZRobot : Character
 							Vector3 atkDir = new Vector3(-Mathf.Cos(angle * Mathf.Deg2Rad),Mathf.Sin(angle*Mathf.Deg2Rad),0);
 														
 							RaycastHit atkHit;
-							// The aim ray starts at the current gun's spawnPoint, so spwanPoint
+							// The aim ray starts at the current gun's spawnPoint, so spawnPoint
 							// must have been set by changeGun first.
-							if(Physics.Raycast(spwanPoint.transform.position,atkDir,out atkHit,10f))
+							if(Physics.Raycast(spawnPoint.transform.position,atkDir,out atkHit,10f))
 							{
 								// A ray that hits an enemy makes it the new lock. Any other hit
 								// keeps showing the focus on the last locked enemy while it still
@@ -895,7 +895,7 @@ public class ZRobot : Character
 									}
 
 									focus.transform.position = focusPosition;
-									focusScript.playTargettingAni();
+									focusScript.playTargetingAni();
 									
 								}
 								else if(targetEnemy)
@@ -1085,7 +1085,7 @@ public class ZRobot : Character
 					}
 				}
 				// No fire touch this frame, so firing stops, the overheat message is hidden and
-				// the focus is cleared. This is what lets guns cool in CollingGuns.
+				// the focus is cleared. This is what lets guns cool in CoolingGuns.
 				if(!isFireButton)
 				{
 					isFire = false;
@@ -1332,7 +1332,7 @@ public class ZRobot : Character
 				{
 					RaycastHit atkHit;
 
-					if(Physics.Raycast(spwanPoint.transform.position,atkDir,out atkHit,10f))
+					if(Physics.Raycast(spawnPoint.transform.position,atkDir,out atkHit,10f))
 					{
 						if(atkHit.collider.gameObject.CompareTag("NormalEnemy"))
 						{
@@ -1372,7 +1372,7 @@ public class ZRobot : Character
 							}
 							
 							focus.transform.position = focusPosition;
-							focusScript.playTargettingAni();
+							focusScript.playTargetingAni();
 						}
 						else if(targetEnemy)
 						{
@@ -1740,7 +1740,7 @@ public class ZRobot : Character
 						if(gunType < 2)
 						{
 							RaycastHit atkHit;
-							if(Physics.Raycast(spwanPoint.transform.position,atkDir,out atkHit,10f))
+							if(Physics.Raycast(spawnPoint.transform.position,atkDir,out atkHit,10f))
 							{
 								if(atkHit.collider.gameObject.CompareTag("NormalEnemy"))
 								{
@@ -1779,7 +1779,7 @@ public class ZRobot : Character
 									}
 									
 									focus.transform.position = focusPosition;
-									focusScript.playTargettingAni();
+									focusScript.playTargetingAni();
 									
 								}
 								else if(targetEnemy)
@@ -2002,7 +2002,7 @@ public class ZRobot : Character
 						{
 							RaycastHit atkHit;
 
-							if(Physics.Raycast(spwanPoint.transform.position,atkDir,out atkHit,10f))
+							if(Physics.Raycast(spawnPoint.transform.position,atkDir,out atkHit,10f))
 							{
 								if(atkHit.collider.gameObject.CompareTag("NormalEnemy"))
 								{
@@ -2043,7 +2043,7 @@ public class ZRobot : Character
 									}
 									
 									focus.transform.position = focusPosition;
-									focusScript.playTargettingAni();
+									focusScript.playTargetingAni();
 									
 								}
 								else if(targetEnemy)
@@ -2218,7 +2218,7 @@ public class ZRobot : Character
 		if(!wave.IsGameOver && wave.IsGameState == 1)
 		{
 
-			CollingGuns();
+			CoolingGuns();
 
 
 			// Heals once every chargeHpTime (2 s) of game time. Time.time stops with timeScale 0,
@@ -2469,7 +2469,7 @@ public class ZRobot : Character
 		
 		// This is the bullet origin at firing time. Gun 1 passes a copy to the delayed second
 		// volley, and the y edits below only affect this volley.
-		attackTempPosition = spwanPoint.transform.position;
+		attackTempPosition = spawnPoint.transform.position;
 		
 		if(gunType == 0)
 		{
@@ -2479,7 +2479,7 @@ public class ZRobot : Character
 			bulletClone = (GameObject) Instantiate(bullet,attackTempPosition,Quaternion.Euler(0,0,-targetAngle));
 			// VelocityChange sets the speed directly, ignoring mass, with the same negative-x
 			// direction as the aim ray.
-			bulletClone.rigidbody.AddForce(Mathf.Cos(targetAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(targetAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(targetAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(targetAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			
 			Instantiate(bulletSound);
 		}
@@ -2499,49 +2499,49 @@ public class ZRobot : Character
 
 				attackTempPosition.y -= 0.04f;
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else if(UserInfo.weapon_2_Level < 20)
 			{
 
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else if(UserInfo.weapon_2_Level < 30)
 			{
 
 				attackTempPosition.y -= 0.06f;
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 				attackTempPosition.y += 0.12f;
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else if(UserInfo.weapon_2_Level < 40)
 			{
 
 				attackTempPosition.y -= 0.06f;
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 				attackTempPosition.y += 0.12f;
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			}
 			else
 			{
 
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 				attackTempPosition.y -= 0.2f;
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 				attackTempPosition.y += 0.4f;
 				bulletClone = (GameObject) Instantiate(bullet2,attackTempPosition,Quaternion.Euler(0,0,-attackTempAngle));
-				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+				bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 			}
 			
@@ -2552,15 +2552,15 @@ public class ZRobot : Character
 			if(UserInfo.ach_gun3_fire_count < 1010)
 				UserInfo.ach_gun3_fire_count ++;
 
-			bulletClone = (GameObject) Instantiate(specialBullet,spwanPoint.transform.position,Quaternion.Euler(0,0,-targetAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(targetAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(targetAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone = (GameObject) Instantiate(specialBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,-targetAngle));
+			bulletClone.rigidbody.AddForce(Mathf.Cos(targetAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(targetAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		else if(gunType == 3)
 		{
 			if(UserInfo.ach_gun4_fire_count < 1010)
 				UserInfo.ach_gun4_fire_count ++;
 
-			bulletClone = (GameObject) Instantiate(crossBullet,spwanPoint.transform.position,Quaternion.Euler(0,0,-targetAngle));
+			bulletClone = (GameObject) Instantiate(crossBullet,spawnPoint.transform.position,Quaternion.Euler(0,0,-targetAngle));
 			// The cross bullet uses a fixed speed of 10, not GameDB.NormalBulletSpeed, and is told
 			// its angle so it can orient itself.
 			bulletClone.rigidbody.AddForce(Mathf.Cos(targetAngle * Mathf.Deg2Rad) * -10,Mathf.Sin(targetAngle * Mathf.Deg2Rad) * 10 ,0f,ForceMode.VelocityChange);
@@ -2569,7 +2569,7 @@ public class ZRobot : Character
 			script.Angle = targetAngle;
 		}
 		
-		Vector3 effectPosition = spwanPoint.transform.position;
+		Vector3 effectPosition = spawnPoint.transform.position;
 		
 		effectPosition.z = effectPosition.z + 0.3f;
 		
@@ -2585,7 +2585,7 @@ public class ZRobot : Character
 		{
 			position.y += 0.04f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 
 		}
 		else if(UserInfo.weapon_2_Level < 20)
@@ -2595,48 +2595,48 @@ public class ZRobot : Character
 			attackTempAngle += 3;
 			position.y += 0.01f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			attackTempAngle -= 6;
 			position.y -= 0.02f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		else if(UserInfo.weapon_2_Level < 30)
 		{
 			attackTempAngle += 3;
 			position.y += 0.01f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			attackTempAngle -= 6;
 			position.y -= 0.02f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		else if(UserInfo.weapon_2_Level < 40)
 		{
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			attackTempAngle += 3;
 			position.y += 0.01f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			attackTempAngle -= 6;
 			position.y -= 0.02f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		else
 		{
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			attackTempAngle += 3;
 			position.y += 0.01f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 			attackTempAngle -= 6;
 			position.y -= 0.02f;
 			bulletClone = (GameObject) Instantiate(bullet2,position,Quaternion.Euler(0,0,-attackTempAngle));
-			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -nomalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * nomalBulletSpeed ,0f,ForceMode.VelocityChange);
+			bulletClone.rigidbody.AddForce(Mathf.Cos(attackTempAngle * Mathf.Deg2Rad) * -normalBulletSpeed,Mathf.Sin(attackTempAngle * Mathf.Deg2Rad) * normalBulletSpeed ,0f,ForceMode.VelocityChange);
 		}
 		
 		position.z += 0.3f;
@@ -2746,7 +2746,7 @@ public class ZRobot : Character
 		hpBar.transform.position = hpBarPosition;
 	}
 	
-	public void CollingGuns()
+	public void CoolingGuns()
 	{
 		OverheatReady script;
 
