@@ -20,7 +20,7 @@ public class DialogTests : Game
 		Tap("pausedPopUp(Clone)/mainmenu");
 		Assert.Null(Find("BOOSTER"));
 		Frames(1);
-		Assert.Equal(100, Wave.IsGameState);
+		Assert.Equal(100, Wave.GameState);
 
 		World.ApplicationPause(true);
 		Assert.Equal(0, Time.timeScale);
@@ -68,7 +68,7 @@ public class DialogTests : Game
 		Assert.Null(Find("BOOSTER"));
 		Assert.Null(Find("resetPopUp(Clone)"));
 		Frames(1);
-		Assert.Equal(100, Wave.IsGameState);
+		Assert.Equal(100, Wave.GameState);
 
 		Spawn("resetPopUp");
 		Frames(1);
@@ -132,7 +132,7 @@ public class DialogTests : Game
 		Assert.Null(Find("Tutorial(Clone)"));
 		Assert.Equal(1, Time.timeScale);
 
-		Wave.IsGameState = 11;
+		Wave.GameState = 11;
 		Frames(1);
 		Spawn("intro");
 		Frames(61);
@@ -149,7 +149,7 @@ public class DialogTests : Game
 		Tap("Shop/shop_05_bt_next");
 		Frames(1);
 		Assert.Equal("CutScene/cut_png/ending", Tex("ending(Clone)"));
-		Assert.Equal(100, Wave.IsGameState);
+		Assert.Equal(100, Wave.GameState);
 	}
 
 	[Fact]

@@ -37,7 +37,7 @@ public class EffectTests : Game
 		var ani = Sheet(out var g);
 		ani.start(2);
 		Assert.Equal(new[] { F2, F0, F1, F2, F3, F0, F1, F2, F3 }, Shown(g, 60));
-		Assert.Equal(0, ani.isAnmation);
+		Assert.Equal(0, ani.CrrAnimationState);
 	}
 
 	[Fact]
@@ -47,7 +47,7 @@ public class EffectTests : Game
 		ani.start();
 		ani.WantStopFrame = 2;
 		Assert.Equal(new[] { F2, F0, F1 }, Shown(g, 30));
-		Assert.Equal(0, ani.isAnmation);
+		Assert.Equal(0, ani.CrrAnimationState);
 	}
 
 	[Fact]

@@ -92,7 +92,7 @@ public class RobotTests : Game
 	{
 		Assert.Equal(3f, Robot.GunHeatingTimeFixed[2]);
 		UserInfo.coollingLevel3 = 2;
-		Wave.IsGameState = 0;
+		Wave.GameState = 0;
 		Frames(1);
 		Assert.Equal(6f, Robot.GunHeatingTimeFixed[2]);
 		Assert.Equal(3f, Robot.GunHeatingTimeFixed[1]);

@@ -21,7 +21,7 @@ public class ShopTests : Game
 		Spawn("blackStone", 2.2f, 0);
 		Frames(12);
 		OpenShop();
-		Assert.Equal(2, Wave.IsGameState);
+		Assert.Equal(2, Wave.GameState);
 		Assert.False(Robot.IsControl);
 		Assert.Equal("point=120", Saved("point"));
 		Assert.Equal("money=300", Saved("money"));
@@ -33,7 +33,7 @@ public class ShopTests : Game
 		Tap("Shop/shop_05_bt_next");
 		Assert.Null(Find("Shop"));
 		Frames(1);
-		Assert.Equal(1, Wave.IsGameState);
+		Assert.Equal(1, Wave.GameState);
 		Assert.True(Robot.IsControl);
 		Assert.Equal(0, Wave.GetPoint);
 		Assert.Equal((1000, 0, 200), (Shown(Robot.mainUI, "hpNumber"), Shown(Robot.mainUI, "pointNumber"), Shown(Robot.mainUI, "moneyNumber")));
@@ -88,7 +88,7 @@ public class ShopTests : Game
 		Tap("Shop/shop_05_bt_main");
 		Assert.Null(Find("Shop"));
 		Frames(1);
-		Assert.Equal(100, Wave.IsGameState);
+		Assert.Equal(100, Wave.GameState);
 	}
 
 	[Fact]

@@ -76,7 +76,7 @@ public class CutSceneInt : CutScene {
 		ZRobot zRobotScript = zRobot.GetComponent<ZRobot>();
 		// The tutorial is shown unless ZROBOT's wave state is 100; a missing ZROBOT object throws
 		// here.
-		if(zRobotScript.WaveScript.IsGameState != 100)
+		if(zRobotScript.WaveScript.GameState != 100)
 			Instantiate(tutorial);
 	}
 }

@@ -687,22 +687,22 @@ public class Shop : MonoBehaviour
 					// state 0.
 					if(UserInfo.gameMode == 3)
 					{
-						wave.IsGameState = 15; //15
+						wave.GameState = 15; //15
 					}
 					else if(UserInfo.gameMode == 2)
 					{
-						wave.IsGameState = 0;
+						wave.GameState = 0;
 					}
 					else
 					{
 						if(UserInfo.stage==6 && UserInfo.gameMode==0)
 						{	
 							wave.EndCutScene();
-							wave.IsGameState = 11;
+							wave.GameState = 11;
 						}
 						else
 						{
-							wave.IsGameState = 0;
+							wave.GameState = 0;
 						}
 					}
 					
@@ -1357,7 +1357,7 @@ public class Shop : MonoBehaviour
 				}
 				else if(hit.collider.gameObject.CompareTag("UI_MAINMENU"))
 				{
-					wave.IsGameState = 11;
+					wave.GameState = 11;
 					
 					HSNumber.delNumber(pointNumber);
 					HSNumber.delNumber(moneyNumber);

@@ -79,7 +79,7 @@ public class UVAnimation : MonoBehaviour
 		get { return frameTime; }
 	}
 
-	public int isAnmation
+	public int CrrAnimationState
 	{
 		set { crrAnimationState = value; }
 		get { return crrAnimationState; }

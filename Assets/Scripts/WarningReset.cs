@@ -65,7 +65,7 @@ public class WarningReset : CutSceneWithNotAni {
 					UserInfo.ResetUserInfo();
 					
 					//wave 초기화 상태
-					this.WaveScript.IsGameState=11;
+					this.WaveScript.GameState=11;
 					
 					//몹 삭제- 몹의 대쉬가 남아있어서 몹도 삭제시켜줘야 대쉬가 안남는다
 					GameObject[] mobs=GameObject.FindGameObjectsWithTag ("NormalEnemy");

@@ -19,7 +19,7 @@ public class Wave : MonoBehaviour {
 	
 	ZRobot zRobotScript;
 	
-	public int IsGameState
+	public int GameState
 	{
 		get { return gameState; }
 		set { gameState = value; }

@@ -990,7 +990,7 @@ public class ZRobot : Character
 								// GameState 11 is set before UnPaused restores timeScale, so Wave
 								// sees it on its next running frame.
 								wave.ClearWave();
-								wave.IsGameState = 11;
+								wave.GameState = 11;
 								UnPaused();
 							}
 						}
@@ -1541,7 +1541,7 @@ public class ZRobot : Character
 						if(hit.collider.gameObject.CompareTag("UI_PAUSED_MAINMENU") && Input.GetMouseButtonDown(0))
 						{
 							wave.ClearWave();
-							wave.IsGameState = 11;
+							wave.GameState = 11;
 							UnPaused();
 						}
 					}
@@ -2215,7 +2215,7 @@ public class ZRobot : Character
 		isLeftButton = false;
 
 		// Cooling and regeneration only run while the wave is in state 1 and not over.
-		if(!wave.IsGameOver && wave.IsGameState == 1)
+		if(!wave.IsGameOver && wave.GameState == 1)
 		{
 
 			CoolingGuns();
@@ -2662,7 +2662,7 @@ public class ZRobot : Character
 	public void ZRobotRepair()
 	{
 		// State 100 blocks healing, and the same state blocks game over in ZRobotHpControl.
-		if(m_Hp < UserInfo.maxHp && wave.IsGameState != 100)
+		if(m_Hp < UserInfo.maxHp && wave.GameState != 100)
 		{
 			m_Hp += UserInfo.healSpeed;
 			
@@ -2720,7 +2720,7 @@ public class ZRobot : Character
 		if(m_Hp <= 0)
 		{
 			m_Hp = 0;
-			if(!wave.IsGameOver && wave.IsGameState != 100)
+			if(!wave.IsGameOver && wave.GameState != 100)
 			{
 				wave.IsGameOver = true;
 
