@@ -23,8 +23,8 @@ public class Shop : MonoBehaviour
 	GameObject[] needMoneyNumber = new GameObject[10];
 	GameObject[] needNextMoneyNumber = new GameObject[10];
 	GameObject[] crrGunLevelNumber = new GameObject[10];
-	GameObject[] crrHp = new GameObject[10];
-	GameObject[] maxHp = new GameObject[10];
+	GameObject[] crrHpNumber = new GameObject[10];
+	GameObject[] maxHpNumber = new GameObject[10];
 	GameObject[] hpUpgradeMoney = new GameObject[10];
 	GameObject[] hpUpgradeMoneyNext = new GameObject[10];
 	GameObject[] healUpgradeMoney = new GameObject[10];
@@ -116,8 +116,8 @@ public class Shop : MonoBehaviour
 	bool isButton3Able = true;
 	
 	int maxWeaponLevel = 50;
-	int maxHP = 6000;
-	int maxHS = 50;
+	int maxHpLimit = 6000;
+	int maxHealSpeed = 50;
 	
 	int priceHP = 200;
 	int priceHS = 1000;
@@ -336,7 +336,7 @@ public class Shop : MonoBehaviour
 		int needMoney = temp*priceHP;
 		// Once a button is locked here, it is never re-enabled in this class, even if money later
 		// rises through the cash shop. The flags only start true when the shop object is created.
-		if(UserInfo.maxHp>=maxHP||UserInfo.money-needMoney<0)
+		if(UserInfo.maxHp>=maxHpLimit||UserInfo.money-needMoney<0)
 		{
 			isButton1Able = false;
 			hpButton1.renderer.material.SetTexture("_MainTex",hpUpgradeTex_lock);
@@ -344,7 +344,7 @@ public class Shop : MonoBehaviour
 		
 		// Self-repair cost is healSpeed*priceHS, so it is 0 when healSpeed is 0 and otherwise
 		// grows linearly: healSpeed 3 costs 3000.
-		if(UserInfo.healSpeed >= maxHS||UserInfo.money<UserInfo.healSpeed*priceHS)
+		if(UserInfo.healSpeed >= maxHealSpeed||UserInfo.money<UserInfo.healSpeed*priceHS)
 		{
 			isButton2Able = false;
 			hpButton2.renderer.material.SetTexture("_MainTex",hpUpgradeTex_lock);
@@ -359,16 +359,16 @@ public class Shop : MonoBehaviour
 		}
 		
 		//numbering.
-		HSNumber.updateNumber(number,crrHp,UserInfo.crrHp,new Vector3(1.72f,2.087f,9.5f),0.1f,1,new Vector3(0.05f,0.07f,1));
-		HSNumber.updateNumber(number,maxHp,UserInfo.maxHp,new Vector3(1.45f,2.087f,9.5f),0.1f,-1,new Vector3(0.05f,0.07f,1));
+		HSNumber.updateNumber(number,crrHpNumber,UserInfo.crrHp,new Vector3(1.72f,2.087f,9.5f),0.1f,1,new Vector3(0.05f,0.07f,1));
+		HSNumber.updateNumber(number,maxHpNumber,UserInfo.maxHp,new Vector3(1.45f,2.087f,9.5f),0.1f,-1,new Vector3(0.05f,0.07f,1));
 		// When maxHp is exactly one step below the cap, the "next" price is removed because there
-		// is no level after the coming one. The same rule is applied to heal speed at maxHS-1.
-		if(UserInfo.maxHp>=maxHP)
+		// is no level after the coming one. The same rule is applied to heal speed at maxHealSpeed-1.
+		if(UserInfo.maxHp>=maxHpLimit)
 		{
 			HSNumber.delNumber(hpUpgradeMoney);
 			HSNumber.delNumber(hpUpgradeMoneyNext);
 		}
-		else if(UserInfo.maxHp==maxHP-100)
+		else if(UserInfo.maxHp==maxHpLimit-100)
 		{
 			HSNumber.updateNumber(numberYellow,hpUpgradeMoney,needMoney,new Vector3(-0.1f,0.96f,9.7f),0.19f,1,new Vector3(0.14f,0.2f,1));
 			HSNumber.delNumber(hpUpgradeMoneyNext);
@@ -380,12 +380,12 @@ public class Shop : MonoBehaviour
 			needMoney = temp*priceHP;
 			HSNumber.updateNumber(number,hpUpgradeMoneyNext,needMoney,new Vector3(-1.8f,0.65f,9.7f),0.1f,1,new Vector3(0.06f,0.07f,1));
 		}
-		if(UserInfo.healSpeed>=maxHS)
+		if(UserInfo.healSpeed>=maxHealSpeed)
 		{
 			HSNumber.delNumber(healUpgradeMoney);
 			HSNumber.delNumber(healUpgradeMoneyNext);
 		}
-		else if(UserInfo.healSpeed==maxHS-1)
+		else if(UserInfo.healSpeed==maxHealSpeed-1)
 		{	
 			HSNumber.updateNumber(numberYellow,healUpgradeMoney,UserInfo.healSpeed*priceHS,new Vector3(-0.1f,0.04f,9.7f),0.19f,1,new Vector3(0.14f,0.2f,1));
 			
@@ -599,8 +599,8 @@ public class Shop : MonoBehaviour
 			isUpgradeAble = false;
 		}
 		
-		HSNumber.setNumber(number,crrHp,UserInfo.crrHp,new Vector3(1.72f,2.087f,9.5f),0.1f,1,new Vector3(0.05f,0.07f,1));
-		HSNumber.setNumber(number,maxHp,UserInfo.maxHp,new Vector3(1.45f,2.087f,9.5f),0.1f,-1,new Vector3(0.05f,0.07f,1));
+		HSNumber.setNumber(number,crrHpNumber,UserInfo.crrHp,new Vector3(1.72f,2.087f,9.5f),0.1f,1,new Vector3(0.05f,0.07f,1));
+		HSNumber.setNumber(number,maxHpNumber,UserInfo.maxHp,new Vector3(1.45f,2.087f,9.5f),0.1f,-1,new Vector3(0.05f,0.07f,1));
 		
 		moveLevelButton(UserInfo.weapon_1_Level);
 		
@@ -717,8 +717,8 @@ public class Shop : MonoBehaviour
 					
 					HSNumber.delNumber(crrGunLevelNumber);
 					
-					HSNumber.delNumber(crrHp);
-					HSNumber.delNumber(maxHp);
+					HSNumber.delNumber(crrHpNumber);
+					HSNumber.delNumber(maxHpNumber);
 					
 					delHpCenterNumber();
 					
@@ -1269,7 +1269,7 @@ public class Shop : MonoBehaviour
 						// checkPossibleUpgrade and the click.
 						int temp = UserInfo.maxHp/100-9;
 						int needMoney =temp*priceHP;
-						if(UserInfo.maxHp<maxHP && UserInfo.money>=needMoney)
+						if(UserInfo.maxHp<maxHpLimit && UserInfo.money>=needMoney)
 						{
 							UserInfo.maxHp+=100;
 							// Buying max armour also fully repairs: crrHp and the robot's Hp are
@@ -1301,7 +1301,7 @@ public class Shop : MonoBehaviour
 					if(isButton2Able)
 					{
 						int needMoney = UserInfo.healSpeed*priceHS;
-						if(UserInfo.healSpeed < maxHS && UserInfo.money>=needMoney)
+						if(UserInfo.healSpeed < maxHealSpeed && UserInfo.money>=needMoney)
 						{
 							UserInfo.healSpeed++;
 							UserInfo.money-=needMoney;
@@ -1368,8 +1368,8 @@ public class Shop : MonoBehaviour
 					
 					HSNumber.delNumber(crrGunLevelNumber);
 					
-					HSNumber.delNumber(crrHp);
-					HSNumber.delNumber(maxHp);
+					HSNumber.delNumber(crrHpNumber);
+					HSNumber.delNumber(maxHpNumber);
 					
 					delHpCenterNumber();
 					
