@@ -26,7 +26,7 @@ public class PowerStone : MonoBehaviour {
 	private GameObject effClone;
 
 	private UVAnimation blingAni;
-	private Animation lens;
+	private Animation collectedMark;
 	
 	private int m_Kind;
 	private float m_rastChangeColor;
@@ -101,8 +101,8 @@ public class PowerStone : MonoBehaviour {
 
 		// The Animation component works as a collected flag, so only the first hit starts the fly
 		// and the reward.
-		if (!lens) {
-			lens = gameObject.AddComponent("Animation") as Animation;
+		if (!collectedMark) {
+			collectedMark = gameObject.AddComponent("Animation") as Animation;
 
 		}else {
 			return ;

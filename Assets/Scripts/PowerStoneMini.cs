@@ -25,7 +25,7 @@ public class PowerStoneMini : MonoBehaviour {
 	private GameObject effClone;
 	
 	private UVAnimation blingAni;
-	private Animation lens;
+	private Animation collectedMark;
 	
 	private int m_Kind;
 	private float m_rastChangeColor;
@@ -108,8 +108,8 @@ public class PowerStoneMini : MonoBehaviour {
 		
 		
 		// The added Animation marks the stone as collected, so repeat collisions return here.
-		if (!lens) {
-			lens = gameObject.AddComponent("Animation") as Animation;
+		if (!collectedMark) {
+			collectedMark = gameObject.AddComponent("Animation") as Animation;
 			
 		}else {
 			return ;
