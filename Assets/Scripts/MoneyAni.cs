@@ -3,8 +3,8 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// Spawns two coin planes every 0.01 seconds for half a second, each flying from a random point in
-/// path3 to this object's position.
+/// Spawns two coin planes every 0.01 seconds for half a second, each flying on a curve through a
+/// random one of controlPoints to this object's position.
 /// </summary>
 public class MoneyAni : MonoBehaviour {
 	public GameObject moneyPlane;
@@ -12,12 +12,12 @@ public class MoneyAni : MonoBehaviour {
 	private GameObject clone;
 	private GameObject clone1;
 
-	private Vector3[] path3;
+	private Vector3[] controlPoints;
 	
 
 	void Awake () {
-		// Five fixed start points; both paths pick from these by index 0 to 4.
-		path3 = new Vector3[]{new Vector3(-0.698f, 1.278f, 9.8f), new Vector3(0.202f, 1.278f, 9.8f), 
+		// Five fixed curve points; both paths pick from these by index 0 to 4.
+		controlPoints = new Vector3[]{new Vector3(-0.698f, 1.278f, 9.8f), new Vector3(0.202f, 1.278f, 9.8f), 
 								new Vector3(0.142f, 0.482f, 9.8f), new Vector3(-0.213f, 0.482f, 9.8f), new Vector3(-0.65f, 0.482f, 9.8f)};
 		
 		StartCoroutine (this.waitForMoneyAni(0.01f));
@@ -39,11 +39,11 @@ public class MoneyAni : MonoBehaviour {
 
 		//첫번째 움직임 베지어선 생성
 		int rand = random.Next (5);
-		Vector3[] path = new Vector3[]{path3[rand], gameObject.transform.position};
+		Vector3[] path = new Vector3[]{controlPoints[rand], gameObject.transform.position};
 		
 		//두번째 움직임 베지어선 생성
 		rand = (rand + 2) % 5;
-		Vector3[] path2 = new Vector3[]{path3[rand], gameObject.transform.position};
+		Vector3[] path2 = new Vector3[]{controlPoints[rand], gameObject.transform.position};
 		
 		Hashtable ht = new Hashtable ();
 		ht.Add ("time", 0.3f);

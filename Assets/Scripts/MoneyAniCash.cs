@@ -12,14 +12,14 @@ public class MoneyAniCash : MonoBehaviour {
 	private GameObject clone;
 	private GameObject clone1;
 	
-	private Vector3[] path3;
+	private Vector3[] controlPoints;
 	private int kind;
 	
 	void Awake () {
 		// The x position doubles as a selector, truncated to int, so x = 1.7 gives kind 1 and the
 		// upper start height.
 		kind = (int)gameObject.transform.position.x;
-		path3 = new Vector3[]{new Vector3(0.63f, 1.73f, 10.0f), new Vector3(1.0f, 1.61f, 10.0f), 
+		controlPoints = new Vector3[]{new Vector3(0.63f, 1.73f, 10.0f), new Vector3(1.0f, 1.61f, 10.0f), 
 								new Vector3(0.75f, 1.3f, 10.0f), new Vector3(0.32f, 1.0f, 10.0f), new Vector3(0.38f, 0.74f, 10.0f)};
 		
 		StartCoroutine (this.waitForMoneyAni(0.01f));
@@ -47,11 +47,11 @@ public class MoneyAniCash : MonoBehaviour {
 		
 		//첫번째 움직임 베지어선 생성
 		int rand = random.Next (5);
-		Vector3[] path = new Vector3[]{path3[rand], new Vector3(-0.357f, 1.8f, 10.0f)};
+		Vector3[] path = new Vector3[]{controlPoints[rand], new Vector3(-0.357f, 1.8f, 10.0f)};
 		
 		//두번째 움직임 베지어선 생성
 		rand = (rand + 2) % 5;
-		Vector3[] path2 = new Vector3[]{path3[rand], new Vector3(-0.357f, 1.8f, 10.0f)};
+		Vector3[] path2 = new Vector3[]{controlPoints[rand], new Vector3(-0.357f, 1.8f, 10.0f)};
 		
 		Hashtable ht = new Hashtable ();
 		ht.Add ("time", 0.3f);
