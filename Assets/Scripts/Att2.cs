@@ -17,8 +17,7 @@ public class Att2 : MonoBehaviour
 	{
 		shopScript = GameObject.Find ("Shop").GetComponent<Shop>();
 		
-		Texture2D flower = Resources.Load("Shop/ETC/shop_atkx2") as Texture2D;
-		this.gameObject.renderer.material.SetTexture("_MainTex", flower);
+		this.gameObject.renderer.material.SetTexture("_MainTex", Resources.Load("Shop/ETC/shop_atkx2") as Texture2D);
 		
 		kind = (int) this.gameObject.transform.position.x;
 		isAble = attackLevel() < 2 && UserInfo.money - 200000 >= 0;

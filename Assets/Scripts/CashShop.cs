@@ -14,8 +14,7 @@ public class CashShop : MonoBehaviour
 		cancelButton = GameObject.Find(this.gameObject.name + "/Cancel");
 		cancelButton.renderer.material.SetTexture("_MainTex", Resources.Load("UI/PopUp/popup_png/cancelBT") as Texture2D);
 		
-		GameObject obj = GameObject.Find ("Shop");
-		shop = obj.GetComponent<Shop>();
+		shop = GameObject.Find ("Shop").GetComponent<Shop>();
 		
 		this.gameObject.name = "CashShop";
 		

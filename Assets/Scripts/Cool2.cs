@@ -15,8 +15,7 @@ public class Cool2 : MonoBehaviour
 		shop = GameObject.Find ("Shop");
 		shopScript = shop.GetComponent<Shop>();
 		
-		Texture2D flower = Resources.Load("Shop/ETC/shop_ovhx2") as Texture2D;
-		this.gameObject.renderer.material.SetTexture("_MainTex", flower);
+		this.gameObject.renderer.material.SetTexture("_MainTex", Resources.Load("Shop/ETC/shop_ovhx2") as Texture2D);
 		
 		kind = (int) this.gameObject.transform.position.x;
 		switch(kind){

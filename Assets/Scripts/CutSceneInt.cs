@@ -72,8 +72,7 @@ public class CutSceneInt : CutScene {
 	IEnumerator waitForTutorial(float waitTime){
 		yield return new WaitForSeconds(waitTime);
 		Destroy(gameObject);
-		GameObject zRobot = GameObject.Find("ZROBOT");
-		ZRobot zRobotScript = zRobot.GetComponent<ZRobot>();
+		ZRobot zRobotScript = GameObject.Find("ZROBOT").GetComponent<ZRobot>();
 		// The tutorial is shown unless ZROBOT's wave state is 100; a missing ZROBOT object throws
 		// here.
 		if(zRobotScript.WaveScript.GameState != 100)

@@ -11,8 +11,7 @@ public class GameExit : CutSceneWithNotAni {
 
 	// Use this for initialization
 	void Start () {
-		Texture2D mainTex = Resources.Load("GameExit/exit_game") as Texture2D;
-		gameObject.renderer.material.SetTexture("_MainTex", mainTex);
+		gameObject.renderer.material.SetTexture("_MainTex", Resources.Load("GameExit/exit_game") as Texture2D);
 		
 		ok=GameObject.Find(gameObject.name + "/ok");
 		ok.renderer.material.SetTexture("_MainTex", Resources.Load("GameExit/okBT") as Texture2D);

@@ -65,7 +65,7 @@ public class PowerStoneMini : MonoBehaviour {
 		m_Texture [2] = blueStone;
 		m_Texture [3] = jewelleryStone;
 		
-		coll = gameObject.GetComponent<BoxCollider> () as BoxCollider;
+		coll = gameObject.GetComponent<BoxCollider> ();
 		// Pushes the collider 10 units away for 0.3 seconds so a freshly spawned stone cannot be
 		// collected instantly.
 		coll.center = new Vector3 (0, 0, -10.0f);

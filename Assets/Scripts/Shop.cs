@@ -502,11 +502,8 @@ public class Shop : MonoBehaviour
 		
 		for(int i=0;i<10;i++)
 		{
-			string nameNum = "/Shop/shop_05_damage" + i.ToString();
-			redBoxes[i]=GameObject.Find(nameNum);
-			
-			nameNum = "/Shop/shop_05_speed_on" + i.ToString();
-			blueBoxes[i]=GameObject.Find(nameNum);
+			redBoxes[i]=GameObject.Find("/Shop/shop_05_damage" + i);
+			blueBoxes[i]=GameObject.Find("/Shop/shop_05_speed_on" + i);
 		}
 		upDateGage(1);
 		

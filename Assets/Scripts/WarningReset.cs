@@ -24,8 +24,7 @@ public class WarningReset : CutSceneWithNotAni {
 	
 	// Use this for initialization
 	void Start () {
-		Texture2D mainTex = Resources.Load("ETC/reset_warning") as Texture2D;
-		gameObject.renderer.material.SetTexture("_MainTex", mainTex);
+		gameObject.renderer.material.SetTexture("_MainTex", Resources.Load("ETC/reset_warning") as Texture2D);
 		
 		ok=GameObject.Find(gameObject.name + "/ok");
 		ok.renderer.material.SetTexture("_MainTex", Resources.Load("GameExit/okBT") as Texture2D);
@@ -54,8 +53,7 @@ public class WarningReset : CutSceneWithNotAni {
 				if(hit.collider.CompareTag("Exit_Ok")){
 					Time.timeScale = 1.0F;
 					
-					GameObject zRobot=GameObject.Find("ZROBOT");
-					ZRobot zRobotScript=zRobot.GetComponent<ZRobot>();
+					ZRobot zRobotScript=GameObject.Find("ZROBOT").GetComponent<ZRobot>();
 					// The stone count is zeroed first and stoneKindCheck then refreshes the robot
 					// from that count.
 					zRobotScript.PowerStoneCount=0;

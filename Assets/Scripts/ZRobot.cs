@@ -942,14 +942,12 @@ public class ZRobot : Character
 								{
 									// Moving the focus to z -1 is how the marker is cleared
 									// throughout this class.
-									Vector3 focusPosition = new Vector3(0,0,-1);
-									focus.transform.position = focusPosition;
+									focus.transform.position = new Vector3(0,0,-1);
 								}
 							}
 							else
 							{
-								Vector3 focusPosition = new Vector3(0,0,-1);
-								focus.transform.position = focusPosition;
+								focus.transform.position = new Vector3(0,0,-1);
 							}
 						}
 											
@@ -1026,8 +1024,7 @@ public class ZRobot : Character
 									// Stops each enemy's tween so its position, captured now, is
 									// still where the delayed blast lands.
 									iTween.Stop(enemyE[i]);
-									Vector3 tempPosition = enemyE[i].transform.position;
-									StartCoroutine(waitForZolraPower(i * 0.2f, tempPosition));
+									StartCoroutine(waitForZolraPower(i * 0.2f, enemyE[i].transform.position));
 								}
 								int k = 0;
 								for(; zolraCount < 10; zolraCount++)
@@ -1091,8 +1088,7 @@ public class ZRobot : Character
 					isFire = false;
 					ui_OverheatMessage.active = false;
 
-					Vector3 focusPosition = new Vector3(0,0,-1);
-					focus.transform.position = focusPosition;
+					focus.transform.position = new Vector3(0,0,-1);
 				}
 
 				// With no touch on the up/down pad, the knob snaps back to the pad centre.
@@ -1225,8 +1221,7 @@ public class ZRobot : Character
 						for(int i = 0; i < zolraCount; i++)
 						{
 							iTween.Stop(enemyE[i]);
-							Vector3 tempPosition = enemyE[i].transform.position;
-							StartCoroutine(waitForZolraPower(i * 0.2f, tempPosition));
+							StartCoroutine(waitForZolraPower(i * 0.2f, enemyE[i].transform.position));
 						}
 						int k = 0;
 						for(; zolraCount < 10; zolraCount++)
@@ -1284,12 +1279,10 @@ public class ZRobot : Character
 				if(targetPosition > -0.8f)
 					targetPosition = -0.8f;
 				
-				float HitY = targetPosition;
-				
-				rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  HitY , 8.01f);
+				rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  targetPosition , 8.01f);
 				// Same height-to-angle mapping as the touch pad. Keep the 84.90566 factor
 				// consistent with the -1.86..-0.8 clamp, or the ends stop matching ±45 degrees.
-				targetAngle =  (HitY+1.86f)*84.90566f - m_AttDegree;
+				targetAngle =  (targetPosition+1.86f)*84.90566f - m_AttDegree;
 				armJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 				fixSpawnJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 			}
@@ -1304,10 +1297,8 @@ public class ZRobot : Character
 				if(targetPosition > -0.8f)
 					targetPosition = -0.8f;
 				
-				float HitY = targetPosition;
-				
-				rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  HitY , 8.01f);
-				targetAngle =  (HitY+1.86f)*84.90566f - m_AttDegree;
+				rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  targetPosition , 8.01f);
+				targetAngle =  (targetPosition+1.86f)*84.90566f - m_AttDegree;
 				armJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 				fixSpawnJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 			}
@@ -1414,14 +1405,12 @@ public class ZRobot : Character
 						}
 						else
 						{
-							Vector3 focusPosition = new Vector3(0,0,-1);
-							focus.transform.position = focusPosition;
+							focus.transform.position = new Vector3(0,0,-1);
 						}
 					}
 					else
 					{
-						Vector3 focusPosition = new Vector3(0,0,-1);
-						focus.transform.position = focusPosition;
+						focus.transform.position = new Vector3(0,0,-1);
 					}
 				}
 			}
@@ -1452,8 +1441,7 @@ public class ZRobot : Character
 				isFire = false;
 				ui_OverheatMessage.active = false;
 
-				Vector3 focusPosition = new Vector3(0,0,-1);
-				focus.transform.position = focusPosition;
+				focus.transform.position = new Vector3(0,0,-1);
 			}
 
 			if(Input.GetKeyDown(KeyCode.JoystickButton7) || Input.GetKeyDown(KeyCode.JoystickButton1))
@@ -1572,8 +1560,7 @@ public class ZRobot : Character
 							for(int i = 0; i < zolraCount; i++)
 							{
 								iTween.Stop(enemyE[i]);
-								Vector3 tempPosition = enemyE[i].transform.position;
-								StartCoroutine(waitForZolraPower(i * 0.2f, tempPosition));
+								StartCoroutine(waitForZolraPower(i * 0.2f, enemyE[i].transform.position));
 							}
 							int k = 0;
 							for(; zolraCount < 10; zolraCount++)
@@ -1824,14 +1811,12 @@ public class ZRobot : Character
 								}
 								else
 								{
-									Vector3 focusPosition = new Vector3(0,0,-1);
-									focus.transform.position = focusPosition;
+									focus.transform.position = new Vector3(0,0,-1);
 								}
 							}
 							else
 							{
-								Vector3 focusPosition = new Vector3(0,0,-1);
-								focus.transform.position = focusPosition;
+								focus.transform.position = new Vector3(0,0,-1);
 							}
 						}
 
@@ -1885,8 +1870,7 @@ public class ZRobot : Character
 			}
 			else
 			{
-				Vector3 focusPosition = new Vector3(0,0,-1);
-				focus.transform.position = focusPosition;
+				focus.transform.position = new Vector3(0,0,-1);
 				leftPadButton.transform.position = leftPadButtonPosition0;
 				rightPadButton.transform.position = rightPadButtonPosition0;
 			}
@@ -1958,10 +1942,8 @@ public class ZRobot : Character
 						if(targetPosition > -0.8f)
 							targetPosition = -0.8f;
 						
-						float HitY = targetPosition;
-						
-						rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  HitY , 8.01f);
-						targetAngle =  (HitY+1.86f)*84.90566f - m_AttDegree;
+						rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  targetPosition , 8.01f);
+						targetAngle =  (targetPosition+1.86f)*84.90566f - m_AttDegree;
 						armJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 						fixSpawnJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 					}
@@ -1976,10 +1958,8 @@ public class ZRobot : Character
 						if(targetPosition > -0.8f)
 							targetPosition = -0.8f;
 						
-						float HitY = targetPosition;
-						
-						rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  HitY , 8.01f);
-						targetAngle =  (HitY+1.86f)*84.90566f - m_AttDegree;
+						rightPadButton.transform.position = new Vector3(rightPadButton.transform.position.x,  targetPosition , 8.01f);
+						targetAngle =  (targetPosition+1.86f)*84.90566f - m_AttDegree;
 						armJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 						fixSpawnJoint.transform.rotation = Quaternion.Euler(0,0,-targetAngle);
 					}
@@ -2088,14 +2068,12 @@ public class ZRobot : Character
 								}
 								else
 								{
-									Vector3 focusPosition = new Vector3(0,0,-1);
-									focus.transform.position = focusPosition;
+									focus.transform.position = new Vector3(0,0,-1);
 								}
 							}
 							else
 							{
-								Vector3 focusPosition = new Vector3(0,0,-1);
-								focus.transform.position = focusPosition;
+								focus.transform.position = new Vector3(0,0,-1);
 							}
 						}
 					}
@@ -2190,8 +2168,7 @@ public class ZRobot : Character
 						isFire = false;
 						ui_OverheatMessage.active = false;
 
-						Vector3 focusPosition = new Vector3(0,0,-1);
-						focus.transform.position = focusPosition;
+						focus.transform.position = new Vector3(0,0,-1);
 					}
 					if(Input.GetKeyDown(KeyCode.RightArrow) || Input.GetKeyDown(KeyCode.LeftArrow))
 					{
@@ -2647,8 +2624,7 @@ public class ZRobot : Character
 	
 	public Vector3 NormalVector(Vector3 vector)
 	{
-		Vector3 returnVector;
-		returnVector = new Vector3();
+		Vector3 returnVector = new Vector3();
 		
 		// Normalises in the xy plane only and drops z. A zero-length xy vector divides by zero.
 		float length = Mathf.Sqrt(vector.x*vector.x + vector.y*vector.y);
