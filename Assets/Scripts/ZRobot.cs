@@ -525,7 +525,7 @@ public class ZRobot : Character
 		
 		// The arm is reset to 0 degrees so the per-gun offsets below are applied unrotated.
 		armJoint.transform.rotation = Quaternion.Euler(0,0,0);
-		Vector3 crrPosition = armJoint.transform.position;
+		Vector3 gunPosition = armJoint.transform.position;
 
 
 		Vector3 gunSelectBoxPosition = gunSelectBox.transform.position;
@@ -538,28 +538,28 @@ public class ZRobot : Character
 		switch(gunType)
 		{
 		case 0:
-			crrPosition.x -= 0.202f;
-			crrPosition.y += 0.03f;
-			crrPosition.z += 0.02f;
-			crrGun = (GameObject)Instantiate(gun1,crrPosition,Quaternion.Euler(0,0,0));
+			gunPosition.x -= 0.202f;
+			gunPosition.y += 0.03f;
+			gunPosition.z += 0.02f;
+			crrGun = (GameObject)Instantiate(gun1,gunPosition,Quaternion.Euler(0,0,0));
 			break;
 		case 1:
-			crrPosition.x -= 0.19f;
-			crrPosition.y += 0.04f;
-			crrPosition.z += 0.02f;
-			crrGun = (GameObject)Instantiate(gun2,crrPosition,Quaternion.Euler(0,0,0));
+			gunPosition.x -= 0.19f;
+			gunPosition.y += 0.04f;
+			gunPosition.z += 0.02f;
+			crrGun = (GameObject)Instantiate(gun2,gunPosition,Quaternion.Euler(0,0,0));
 			break;
 		case 2:
-			crrPosition.x -= 0.202f;
-			crrPosition.y += 0.02f;
-			crrPosition.z += 0.02f;
-			crrGun = (GameObject)Instantiate(gun3,crrPosition,Quaternion.Euler(0,0,0));
+			gunPosition.x -= 0.202f;
+			gunPosition.y += 0.02f;
+			gunPosition.z += 0.02f;
+			crrGun = (GameObject)Instantiate(gun3,gunPosition,Quaternion.Euler(0,0,0));
 			break;
 		case 3:
-			crrPosition.x -= 0.25f;
-			crrPosition.y -= 0.01f;
-			crrPosition.z += 0.02f;
-			crrGun = (GameObject)Instantiate(gun4,crrPosition,Quaternion.Euler(0,0,0));
+			gunPosition.x -= 0.25f;
+			gunPosition.y -= 0.01f;
+			gunPosition.z += 0.02f;
+			crrGun = (GameObject)Instantiate(gun4,gunPosition,Quaternion.Euler(0,0,0));
 			break;
 		}
 		// The name must be unique so the path lookup below finds this gun's spawnPoint.
