@@ -23,14 +23,14 @@ public static class Program
 		}
 	}
 
-	static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+	static float Float(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
 	static void Frames(int n) { for (int i = 0; i < n; i++) World.Step(); }
 
 	/// <summary>A screen point, or the centre of the object found by the path.</summary>
 	static Vector3 Point(string[] a)
 	{
-		if (a.Length > 2) return new Vector3(F(a[1]), F(a[2]), 0);
+		if (a.Length > 2) return new Vector3(Float(a[1]), Float(a[2]), 0);
 		GameObject g = GameObject.Find(a[1]);
 		if (g == null) throw new ArgumentException("no live object " + a[1]);
 		return Camera.main.WorldToScreenPoint(g.transform.position);
@@ -51,7 +51,7 @@ public static class Program
 				Input.SetKey(key, false);
 				Frames(1);
 				break;
-			case "axis": Input.SetAxis(a[1], F(a[2])); break;
+			case "axis": Input.SetAxis(a[1], Float(a[2])); break;
 			case "platform": Application.platform = Enum.Parse<RuntimePlatform>(a[1]); break;
 			case "spawn": Spawn(a); break;
 			case "background": World.ApplicationPause(true); break;
@@ -69,7 +69,7 @@ public static class Program
 	{
 		var prefab = Scene.Prefabs[a[1]];
 		GameObject g = a.Length >= 5
-			? (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(F(a[2]), F(a[3]), F(a[4])), Quaternion.identity)
+			? (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(Float(a[2]), Float(a[3]), Float(a[4])), Quaternion.identity)
 			: (GameObject)UnityEngine.Object.Instantiate(prefab);
 		var mini = g.GetComponent<PowerStoneMini>();
 		if (mini != null && a.Length > 5) mini.Kind = int.Parse(a[5]);

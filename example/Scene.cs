@@ -12,17 +12,17 @@ public static class Scene
 
 	public static void Load() => World.Load(Build);
 
-	static Texture2D T(string name) => Resources.Load("art/" + name) as Texture2D;
+	static Texture2D Art(string name) => Resources.Load("art/" + name) as Texture2D;
 
 	/// <summary>
 	/// One object: its path names its parent, the position and size are in the world, and a tag
 	/// (Untagged too) gives it a box collider.
 	/// </summary>
-	static GameObject O(string path, float x, float y, float z, string tag = null, float w = 0.3f, float h = 0.3f)
+	static GameObject Obj(string path, float x, float y, float z, string tag = null, float w = 0.3f, float h = 0.3f)
 	{
 		int slash = path.LastIndexOf('/');
 		var g = new GameObject(path.Substring(slash + 1));
-		g.AddComponent<Renderer>().material.mainTexture = T(g.name);
+		g.AddComponent<Renderer>().material.mainTexture = Art(g.name);
 		g.transform.position = new Vector3(x, y, z);
 		g.transform.localScale = new Vector3(w, h, 1);
 		if (slash > 0) g.transform.parent = made[path.Substring(0, slash)].transform;
@@ -36,7 +36,7 @@ public static class Scene
 
 	static GameObject Sound(string name, bool loop = false)
 	{
-		var g = O(name, 0, 0, 0);
+		var g = Obj(name, 0, 0, 0);
 		var audio = With<AudioSource>(g);
 		audio.playOnAwake = true;
 		audio.loop = loop;
@@ -52,7 +52,7 @@ public static class Scene
 
 	static GameObject Body(string name, float size, string tag = "Untagged")
 	{
-		var g = O(name, 0, 0, 5, tag, size, size);
+		var g = Obj(name, 0, 0, 5, tag, size, size);
 		With<Rigidbody>(g);
 		return Prefab(name, g);
 	}
@@ -60,9 +60,9 @@ public static class Scene
 	/// <summary>A comic: its panels, a full-screen UI_Next collider and a two-second "Take 001".</summary>
 	static T Comic<T>(string name, params string[] panels) where T : Component
 	{
-		var root = O(name, 0, 0, 1, null, 8, 4.8f);
-		foreach (var p in panels) O(name + "/" + p, 0, 0, 1.1f, null, 4, 2.4f);
-		O(name + "/Next", 0, 0, 0.9f, "UI_Next", 8, 4.8f);
+		var root = Obj(name, 0, 0, 1, null, 8, 4.8f);
+		foreach (var p in panels) Obj(name + "/" + p, 0, 0, 1.1f, null, 4, 2.4f);
+		Obj(name + "/Next", 0, 0, 0.9f, "UI_Next", 8, 4.8f);
 		With<Animation>(root).AddClip("Take 001", 2);
 		var script = With<T>(root);
 		Prefab(name, root);
@@ -71,8 +71,8 @@ public static class Scene
 
 	static T Popup<T>(string name, float z, params (string child, string tag, float x)[] buttons) where T : Component
 	{
-		var root = O(name, 0, 0, z, null, 4, 2.5f);
-		foreach (var b in buttons) O(name + "/" + b.child, b.x, -0.6f, z - 0.4f, b.tag, 0.8f, 0.4f);
+		var root = Obj(name, 0, 0, z, null, 4, 2.5f);
+		foreach (var b in buttons) Obj(name + "/" + b.child, b.x, -0.6f, z - 0.4f, b.tag, 0.8f, 0.4f);
 		var script = With<T>(root);
 		Prefab(name, root);
 		return script;
@@ -85,65 +85,65 @@ public static class Scene
 		BuildPrefabs();
 
 		// The robot, its parts and its controls.
-		var robot = O("ZROBOT", 3.234254f, 0, 5, "ZRobot", 0.5f, 0.9f);
-		O("ZROBOT/z_shield", 3.3f, 0, 4.9f, null, 0.2f, 0.9f);
-		var body = Clips(O("ZROBOT/body", 3.234254f, 0, 5), "jumpidle", "seatup", "seatdown", "defence", "redefence", "push", "repush", "seatpush", "seatrepush");
-		var arm = Clips(O("ZROBOT/arm", 3.1f, 0.1f, 5), "fire", "defence", "redefence", "push", "repush");
-		O("ZROBOT/armJoint", 3.1f, 0.1f, 5, null, 0.1f, 0.1f);
-		O("ZROBOT/fixSpawnJoint", 3.1f, 0.1f, 5, null, 0.1f, 0.1f);
-		With<Overheat>(O("focus", 0, 0, -1));
+		var robot = Obj("ZROBOT", 3.234254f, 0, 5, "ZRobot", 0.5f, 0.9f);
+		Obj("ZROBOT/z_shield", 3.3f, 0, 4.9f, null, 0.2f, 0.9f);
+		var body = Clips(Obj("ZROBOT/body", 3.234254f, 0, 5), "jumpidle", "seatup", "seatdown", "defence", "redefence", "push", "repush", "seatpush", "seatrepush");
+		var arm = Clips(Obj("ZROBOT/arm", 3.1f, 0.1f, 5), "fire", "defence", "redefence", "push", "repush");
+		Obj("ZROBOT/armJoint", 3.1f, 0.1f, 5, null, 0.1f, 0.1f);
+		Obj("ZROBOT/fixSpawnJoint", 3.1f, 0.1f, 5, null, 0.1f, 0.1f);
+		With<Overheat>(Obj("focus", 0, 0, -1));
 
-		O("UI_up", 0, 0, 9.9f, null, 1, 1);
-		O("UI_up/game_UI_mainBT", -3.6f, 2.1f, 9.9f, "UI_GAME_PAUSE", 0.4f, 0.4f);
-		O("UI_up/game_UI_hp", 2.141f, 2.2f, 9.9f, null, 1.8f, 0.15f);
-		O("UI_down", 0, 0, 9.9f, null, 1, 1);
-		O("UI_down/message_overheat", 0, -0.6f, 9.9f, null, 1.5f, 0.3f);
+		Obj("UI_up", 0, 0, 9.9f, null, 1, 1);
+		Obj("UI_up/game_UI_mainBT", -3.6f, 2.1f, 9.9f, "UI_GAME_PAUSE", 0.4f, 0.4f);
+		Obj("UI_up/game_UI_hp", 2.141f, 2.2f, 9.9f, null, 1.8f, 0.15f);
+		Obj("UI_down", 0, 0, 9.9f, null, 1, 1);
+		Obj("UI_down/message_overheat", 0, -0.6f, 9.9f, null, 1.5f, 0.3f);
 		for (int i = 0; i < 4; i++)
 		{
-			O("UI_down/game_UI_overheat" + (i + 1), gunX[i] + 0.25f, -1.75f, 9.9f, null, 0.05f, 1);
-			O("UI_down/game_UI_overheat_b" + (i + 1), gunX[i] + 0.25f, -1.75f, 9.9f, null, 0.05f, 1);
-			O("UI_down/game_UI_overheat_bm" + (i + 1), gunX[i], -1.75f, 9.9f);
-			With<OverheatReady>(O("UI_down/game_UI_ready" + (i + 1), gunX[i], -1.75f, 9.9f));
+			Obj("UI_down/game_UI_overheat" + (i + 1), gunX[i] + 0.25f, -1.75f, 9.9f, null, 0.05f, 1);
+			Obj("UI_down/game_UI_overheat_b" + (i + 1), gunX[i] + 0.25f, -1.75f, 9.9f, null, 0.05f, 1);
+			Obj("UI_down/game_UI_overheat_bm" + (i + 1), gunX[i], -1.75f, 9.9f);
+			With<OverheatReady>(Obj("UI_down/game_UI_ready" + (i + 1), gunX[i], -1.75f, 9.9f));
 		}
-		var upDown = O("UpDown", -3.3f, -1.3f, 9.9f, "UpDown", 0.9f, 2);
-		var upDownKnob = O("UpDownKnob", -3.3f, -1.3f, 9.8f);
-		var rightPad = O("RightPad", 2.4f, -1.33f, 9.9f, "RightPad", 0.8f, 1.3f);
-		var rightKnob = O("RightPadKnob", 2.4f, -1.33f, 8.01f);
-		O("Left", -2.3f, -1.9f, 9.9f, "Left", 0.5f, 0.5f);
-		O("Right", 1.5f, -1.9f, 9.9f, "Right", 0.5f, 0.5f);
+		var upDown = Obj("UpDown", -3.3f, -1.3f, 9.9f, "UpDown", 0.9f, 2);
+		var upDownKnob = Obj("UpDownKnob", -3.3f, -1.3f, 9.8f);
+		var rightPad = Obj("RightPad", 2.4f, -1.33f, 9.9f, "RightPad", 0.8f, 1.3f);
+		var rightKnob = Obj("RightPadKnob", 2.4f, -1.33f, 8.01f);
+		Obj("Left", -2.3f, -1.9f, 9.9f, "Left", 0.5f, 0.5f);
+		Obj("Right", 1.5f, -1.9f, 9.9f, "Right", 0.5f, 0.5f);
 		var gunButtons = new GameObject[4];
-		for (int i = 0; i < 4; i++) gunButtons[i] = O("UI_GAME_GUN" + (i + 1), gunX[i], -2.15f, 9.9f, "UI_GAME_GUN" + (i + 1), 0.6f, 0.3f);
-		var selectBox = O("gunSelectBox", gunX[0], -2.15f, 9.95f, null, 0.7f, 0.35f);
-		var special = O("UI_GAME_SPECIAL", 0.6f, -2.0f, 9.9f, "UI_GAME_SPECIAL", 0.5f, 0.5f);
+		for (int i = 0; i < 4; i++) gunButtons[i] = Obj("UI_GAME_GUN" + (i + 1), gunX[i], -2.15f, 9.9f, "UI_GAME_GUN" + (i + 1), 0.6f, 0.3f);
+		var selectBox = Obj("gunSelectBox", gunX[0], -2.15f, 9.95f, null, 0.7f, 0.35f);
+		var special = Obj("UI_GAME_SPECIAL", 0.6f, -2.0f, 9.9f, "UI_GAME_SPECIAL", 0.5f, 0.5f);
 
-		var camera = O("Main Camera", 0, 0, 0, null, 1, 1);
+		var camera = Obj("Main Camera", 0, 0, 0, null, 1, 1);
 		camera.tag = "MainCamera";
 		With<Camera>(camera);
 		var ui = With<MainUI>(camera);
 		ui.number = Prefabs["digit"];
 		ui.specialButton = special;
-		ui.specialTextures = new Texture[] { T("special_strike"), T("special_blackhole"), T("special_blaster"), T("special_shield") };
-		ui.specialOffTexture = T("special_off");
-		for (int i = 0; i < 3; i++) ui.powerStoneSlots[i] = O("stoneSlot" + i, 0.1f + 0.22f * i, 2.0f, 9.9f, null, 0.2f, 0.2f);
-		ui.stoneTextures = new Texture[] { T("slot_red"), T("slot_green"), T("slot_blue") };
-		ui.emptySlotTexture = T("slot_empty");
+		ui.specialTextures = new Texture[] { Art("special_strike"), Art("special_blackhole"), Art("special_blaster"), Art("special_shield") };
+		ui.specialOffTexture = Art("special_off");
+		for (int i = 0; i < 3; i++) ui.powerStoneSlots[i] = Obj("stoneSlot" + i, 0.1f + 0.22f * i, 2.0f, 9.9f, null, 0.2f, 0.2f);
+		ui.stoneTextures = new Texture[] { Art("slot_red"), Art("slot_green"), Art("slot_blue") };
+		ui.emptySlotTexture = Art("slot_empty");
 		ui.gameOverPopUp = Prefabs["gameOver"];
 		ui.hpPosition = new Vector3(3.3f, 2.2f, 9.8f);
 		ui.pointPosition = new Vector3(-2.0f, 2.2f, 9.8f);
 		ui.moneyPosition = new Vector3(-2.0f, 1.95f, 9.8f);
 
-		With<BlackView>(O("BlackView", 0, 0, 0.5f, null, 8, 4.8f)).renderer.material.color = new Color(0, 0, 0, 0);
-		var wave = With<Wave>(O("Wave", 0, 0, 0));
+		With<BlackView>(Obj("BlackView", 0, 0, 0.5f, null, 8, 4.8f)).renderer.material.color = new Color(0, 0, 0, 0);
+		var wave = With<Wave>(Obj("Wave", 0, 0, 0));
 		wave.shop = Prefabs["shop"];
 		wave.endingCutScene = Prefabs["ending"];
 		wave.waveTime = 30;
 
-		var globalEnemy = With<GlobalEnemy>(O("GlobalEnemy", 0, 0, 0));
+		var globalEnemy = With<GlobalEnemy>(Obj("GlobalEnemy", 0, 0, 0));
 		foreach (var f in typeof(GlobalEnemy).GetFields())
 			if (f.FieldType == typeof(GameObject)) f.SetValue(globalEnemy, Prefabs[f.Name.ToUpper()]);
-		O("BOOSTER", -1.5f, 0.1f, 5, "NormalEnemy", 0.5f, 0.5f);
-		O("MARINE", -2.5f, 0.7f, 5, "NormalEnemy", 0.5f, 0.5f);
-		O("LANDROBOT", -1.0f, -1.0f, 5, "NormalEnemy", 0.5f, 0.5f);
+		Obj("BOOSTER", -1.5f, 0.1f, 5, "NormalEnemy", 0.5f, 0.5f);
+		Obj("MARINE", -2.5f, 0.7f, 5, "NormalEnemy", 0.5f, 0.5f);
+		Obj("LANDROBOT", -1.0f, -1.0f, 5, "NormalEnemy", 0.5f, 0.5f);
 
 		var z = With<ZRobot>(robot);
 		z.bodyAni = body;
@@ -156,8 +156,8 @@ public static class Scene
 		z.rightPadButton = rightKnob;
 		z.gunSelectBox = selectBox;
 		z.ui_Gun1 = gunButtons[0]; z.ui_Gun2 = gunButtons[1]; z.ui_Gun3 = gunButtons[2]; z.ui_Gun4 = gunButtons[3];
-		z.gun1on = T("gunBT_01_on"); z.gun2on = T("gunBT_02_on"); z.gun3on = T("gunBT_03_on"); z.gun4on = T("gunBT_04_on");
-		z.gun1off = T("gunBT_01"); z.gun2off = T("gunBT_02"); z.gun3off = T("gunBT_03"); z.gun4off = T("gunBT_04");
+		z.gun1on = Art("gunBT_01_on"); z.gun2on = Art("gunBT_02_on"); z.gun3on = Art("gunBT_03_on"); z.gun4on = Art("gunBT_04_on");
+		z.gun1off = Art("gunBT_01"); z.gun2off = Art("gunBT_02"); z.gun3off = Art("gunBT_03"); z.gun4off = Art("gunBT_04");
 		z.gun1 = Prefabs["gun1"]; z.gun2 = Prefabs["gun2"]; z.gun3 = Prefabs["gun3"]; z.gun4 = Prefabs["gun4"];
 		z.bullet = Prefabs["bullet"]; z.bullet2 = Prefabs["bullet2"];
 		z.specialBullet = Prefabs["specialBullet"]; z.crossBullet = Prefabs["crossBullet"];
@@ -175,15 +175,15 @@ public static class Scene
 
 	static void BuildPrefabs()
 	{
-		foreach (var digit in new[] { "digit", "digitGreen", "digitYellow" }) Prefab(digit, O(digit, 0, 0, 9.5f, null, 0.08f, 0.1f));
-		Prefab("gameOver", O("gameOver", 0, 0, 2, null, 4, 2));
-		foreach (var name in new[] { "gunFireEffect", "shield", "innerFocus", "moneyEff" }) Prefab(name, O(name, 0, 0, 5));
+		foreach (var digit in new[] { "digit", "digitGreen", "digitYellow" }) Prefab(digit, Obj(digit, 0, 0, 9.5f, null, 0.08f, 0.1f));
+		Prefab("gameOver", Obj("gameOver", 0, 0, 2, null, 4, 2));
+		foreach (var name in new[] { "gunFireEffect", "shield", "innerFocus", "moneyEff" }) Prefab(name, Obj(name, 0, 0, 5));
 		foreach (var name in new[] { "bulletSound", "selectSound", "goldSound", "powerStoneGetSound", "zolraPowerSound" }) Sound(name);
 		With<MoneyEff>(Prefabs["moneyEff"]);
 		for (int i = 1; i <= 4; i++)
 		{
-			var gun = O("gun" + i, 0, 0, 5, null, 0.4f, 0.15f);
-			O("gun" + i + "/spawnPoint", -0.25f, 0, 5, null, 0.05f, 0.05f);
+			var gun = Obj("gun" + i, 0, 0, 5, null, 0.4f, 0.15f);
+			Obj("gun" + i + "/spawnPoint", -0.25f, 0, 5, null, 0.05f, 0.05f);
 			Prefab("gun" + i, gun);
 		}
 		foreach (var name in new[] { "bullet", "bullet2", "specialBullet", "crossBullet" }) Body(name, 0.1f);
@@ -193,49 +193,49 @@ public static class Scene
 		Body("zolraPower", 0.5f, "ZolraPower");
 		foreach (var kind in new[] { "BOOSTER", "LANDROBOT", "MARINE", "NINJA", "SKYROBOT", "TERMINATOR" })
 			foreach (var grade in new[] { "_A", "_B", "_C" })
-				Prefab(kind + grade, O(kind, 0, 0, 5, "NormalEnemy", 0.5f, 0.5f));
+				Prefab(kind + grade, Obj(kind, 0, 0, 5, "NormalEnemy", 0.5f, 0.5f));
 
-		With<CutSceneSpecial_Strike>(Prefab("strikeCut", O("strikeCut", 0, 0, 1, null, 8, 2)));
-		With<CutSceneSpecial_BlackHole>(Prefab("blackholeCut", O("blackholeCut", 0, 0, 1, null, 8, 2)));
-		With<CutSceneSpecial_Blaster>(Prefab("blasterCut", O("blasterCut", 0, 0, 1, null, 8, 2)));
+		With<CutSceneSpecial_Strike>(Prefab("strikeCut", Obj("strikeCut", 0, 0, 1, null, 8, 2)));
+		With<CutSceneSpecial_BlackHole>(Prefab("blackholeCut", Obj("blackholeCut", 0, 0, 1, null, 8, 2)));
+		With<CutSceneSpecial_Blaster>(Prefab("blasterCut", Obj("blasterCut", 0, 0, 1, null, 8, 2)));
 
-		With<MungeMunge>(Prefab("mungemunge", O("mungemunge", 0, 0, 5)));
-		var blackStone = With<BlackStone>(O("blackStone", 0, 0, 5, "EnemyBullet", 0.2f, 0.2f));
+		With<MungeMunge>(Prefab("mungemunge", Obj("mungemunge", 0, 0, 5)));
+		var blackStone = With<BlackStone>(Obj("blackStone", 0, 0, 5, "EnemyBullet", 0.2f, 0.2f));
 		blackStone.boomEffect = Prefabs["mungemunge"];
-		blackStone.stoneTex = T("blackstone");
+		blackStone.stoneTex = Art("blackstone");
 		With<Rigidbody>(blackStone.gameObject).velocity = new Vector3(3, 0, 0);
 		Prefab("blackStone", blackStone.gameObject);
 
-		With<PowerStoneEff>(Prefab("powerStoneEff", O("powerStoneEff", 0, 0, 5, null, 0.1f, 0.1f)));
-		var stone = With<PowerStone>(O("powerStone", 0, 0, 5, "Untagged", 0.25f, 0.25f));
-		O("powerStone/bling", 0, 0, 4.9f);
+		With<PowerStoneEff>(Prefab("powerStoneEff", Obj("powerStoneEff", 0, 0, 5, null, 0.1f, 0.1f)));
+		var stone = With<PowerStone>(Obj("powerStone", 0, 0, 5, "Untagged", 0.25f, 0.25f));
+		Obj("powerStone/bling", 0, 0, 4.9f);
 		stone.bling = made["powerStone/bling"];
 		stone.powerStoneGetSound = Prefabs["powerStoneGetSound"];
 		stone.stoneFlyEff = Prefabs["powerStoneEff"];
-		(stone.redStone, stone.greenStone, stone.blueStone) = (T("stone_red"), T("stone_green"), T("stone_blue"));
-		(stone.jewelleryStone, stone.moneyStone, stone.healStone, stone.blingTexture) = (T("stone_jewel"), T("stone_money"), T("stone_heal"), T("bling"));
+		(stone.redStone, stone.greenStone, stone.blueStone) = (Art("stone_red"), Art("stone_green"), Art("stone_blue"));
+		(stone.jewelleryStone, stone.moneyStone, stone.healStone, stone.blingTexture) = (Art("stone_jewel"), Art("stone_money"), Art("stone_heal"), Art("bling"));
 		Prefab("powerStone", stone.gameObject);
-		var mini = With<PowerStoneMini>(O("powerStoneMini", 0, 0, 5, "Untagged", 0.2f, 0.2f));
-		O("powerStoneMini/bling", 0, 0, 4.9f);
+		var mini = With<PowerStoneMini>(Obj("powerStoneMini", 0, 0, 5, "Untagged", 0.2f, 0.2f));
+		Obj("powerStoneMini/bling", 0, 0, 4.9f);
 		mini.bling = made["powerStoneMini/bling"];
 		mini.powerStoneGetSound = Prefabs["powerStoneGetSound"];
 		mini.stoneFlyEff = Prefabs["powerStoneEff"];
-		(mini.redStone, mini.greenStone, mini.blueStone, mini.jewelleryStone, mini.blingTexture) = (T("stone_red"), T("stone_green"), T("stone_blue"), T("stone_jewel"), T("bling"));
+		(mini.redStone, mini.greenStone, mini.blueStone, mini.jewelleryStone, mini.blingTexture) = (Art("stone_red"), Art("stone_green"), Art("stone_blue"), Art("stone_jewel"), Art("bling"));
 		Prefab("powerStoneMini", mini.gameObject);
 
-		With<Money>(Prefab("money", O("money", 0, 0, 5))).moneyFlyEff = Prefabs["moneyEff"];
-		var moneyAni = With<MoneyAni>(O("moneyAni", 0, 0, 9.8f));
+		With<Money>(Prefab("money", Obj("money", 0, 0, 5))).moneyFlyEff = Prefabs["moneyEff"];
+		var moneyAni = With<MoneyAni>(Obj("moneyAni", 0, 0, 9.8f));
 		moneyAni.moneyPlane = Prefabs["money"];
 		Prefab("moneyAni", moneyAni.gameObject);
-		var moneyAniCash = With<MoneyAniCash>(O("moneyAniCash", 0, 0, 10));
+		var moneyAniCash = With<MoneyAniCash>(Obj("moneyAniCash", 0, 0, 10));
 		moneyAniCash.moneyPlane = Prefabs["money"];
 		Prefab("moneyAniCash", moneyAniCash.gameObject);
-		With<Jijijic>(Prefab("jijijic", O("jijijic", 0, 0, 5))).effect = T("jijijic");
-		With<BossWeakPoint>(Prefab("bossWeakPoint", O("bossWeakPoint", 0, 0, 6))).innerFocus = Prefabs["innerFocus"];
-		With<Number>(Prefab("numberSpinner", O("numberSpinner", 0, 0, 5))).mainTex = T("number_sheet");
+		With<Jijijic>(Prefab("jijijic", Obj("jijijic", 0, 0, 5))).effect = Art("jijijic");
+		With<BossWeakPoint>(Prefab("bossWeakPoint", Obj("bossWeakPoint", 0, 0, 6))).innerFocus = Prefabs["innerFocus"];
+		With<Number>(Prefab("numberSpinner", Obj("numberSpinner", 0, 0, 5))).mainTex = Art("number_sheet");
 
-		var tutorial = O("Tutorial", 0, 0, 2, null, 8, 4.8f);
-		O("Tutorial/Close", 3.5f, 2.0f, 1.9f, "UI_Next", 0.5f, 0.4f);
+		var tutorial = Obj("Tutorial", 0, 0, 2, null, 8, 4.8f);
+		Obj("Tutorial/Close", 3.5f, 2.0f, 1.9f, "UI_Next", 0.5f, 0.4f);
 		With<Tutorial>(Prefab("tutorial", tutorial));
 		Comic<CutSceneStage1>("stage1", "1-2 stage_1", "1-2 stage_1/1-2 stage_1_d", "1-2 stage_1/1-2 stage_1_tell", "1-2 stage_1_ka", "1-2 stage_2", "1-2 stage_2/1-2 stage_1_d01", "1-2 stage_2/1-2 stage_1_d02");
 		Comic<CutSceneStage2>("stage2", "2-3 stage_1", "2-3 stage_1_ka", "2-3 stage_1_kr", "2-3 stage_1_ma", "2-3 stage_1_ma/1-2 stage_1_d03", "2-3 stage_2", "2-3 stage_2/1-2 stage_1_d04", "2-3 stage_2/1-2 stage_1_d05", "2-3 stage_2/1-2 stage_1_d06");
@@ -252,18 +252,18 @@ public static class Scene
 
 		Popup<GameExit>("gameExit", 2, ("ok", "Untagged", -0.6f), ("no", "Untagged", 0.6f));
 		Popup<MainPause>("mainPause", 2, ("resumeBT", "MainPause", 0));
-		var paused = O("pausedPopUp", 0, 0, 2, null, 4, 2.5f);
-		O("pausedPopUp/resume", -0.6f, -0.6f, 1.6f, "UI_PAUSED_RESUME", 0.8f, 0.4f);
-		O("pausedPopUp/mainmenu", 0.6f, -0.6f, 1.6f, "UI_PAUSED_MAINMENU", 0.8f, 0.4f);
+		var paused = Obj("pausedPopUp", 0, 0, 2, null, 4, 2.5f);
+		Obj("pausedPopUp/resume", -0.6f, -0.6f, 1.6f, "UI_PAUSED_RESUME", 0.8f, 0.4f);
+		Obj("pausedPopUp/mainmenu", 0.6f, -0.6f, 1.6f, "UI_PAUSED_MAINMENU", 0.8f, 0.4f);
 		Prefab("pausedPopUp", paused);
-		var reset = O("resetPopUp", 0, 0, 2, null, 1, 1);
-		O("resetPopUp/Warning", 0, 0, 2, null, 4, 2.5f);
-		O("resetPopUp/Warning/ok", -0.6f, -0.6f, 1.6f, "Untagged", 0.8f, 0.4f);
-		O("resetPopUp/Warning/no", 0.6f, -0.6f, 1.6f, "Untagged", 0.8f, 0.4f);
+		var reset = Obj("resetPopUp", 0, 0, 2, null, 1, 1);
+		Obj("resetPopUp/Warning", 0, 0, 2, null, 4, 2.5f);
+		Obj("resetPopUp/Warning/ok", -0.6f, -0.6f, 1.6f, "Untagged", 0.8f, 0.4f);
+		Obj("resetPopUp/Warning/no", 0.6f, -0.6f, 1.6f, "Untagged", 0.8f, 0.4f);
 		With<WarningReset>(made["resetPopUp/Warning"]);
 		Prefab("resetPopUp", reset);
 
-		var iab = O("IABINManager", 0, 0, 0);
+		var iab = Obj("IABINManager", 0, 0, 0);
 		With<IABINManager>(iab);
 		Resources.Register("IABAndroid/IABINManager", World.Prefab(iab));
 		var cash = Popup<CashShop>("cashShop", 3, ("Cancel", "BuyCancel", 1.2f), ("Buy50000", "Buy50000", -1.2f), ("Buy500000", "Buy500000", 0));
@@ -277,32 +277,32 @@ public static class Scene
 
 	static void BuildShop()
 	{
-		var root = O("Shop", 0, 0, 9.8f, null, 1, 1);
-		O("Shop/shop_05_lv_up", 2.85f, -1.1f, 9.5f, null, 0.1f, 0.2f);
-		O("Shop/game_UI_hp", 1.6f, 2.3f, 9.5f, null, 1, 0.1f);
-		O("Shop/shop_UI_android_sel2", 0.2f, 0, -8.5f, null, 3, 3);
-		O("Shop/shop_UI_android_sel2/shop_armor_upgrade_hp", 1.0f, 0.95f, -8.8f, "UI_1", 0.8f, 0.4f);
-		O("Shop/shop_UI_android_sel2/shop_armor_upgrade_auto", 1.0f, 0.04f, -8.8f, "UI_2", 0.8f, 0.4f);
-		O("Shop/shop_UI_android_sel2/shop_armor_repair", 1.0f, -0.9f, -8.8f, "UI_3", 0.8f, 0.4f);
+		var root = Obj("Shop", 0, 0, 9.8f, null, 1, 1);
+		Obj("Shop/shop_05_lv_up", 2.85f, -1.1f, 9.5f, null, 0.1f, 0.2f);
+		Obj("Shop/game_UI_hp", 1.6f, 2.3f, 9.5f, null, 1, 0.1f);
+		Obj("Shop/shop_UI_android_sel2", 0.2f, 0, -8.5f, null, 3, 3);
+		Obj("Shop/shop_UI_android_sel2/shop_armor_upgrade_hp", 1.0f, 0.95f, -8.8f, "UI_1", 0.8f, 0.4f);
+		Obj("Shop/shop_UI_android_sel2/shop_armor_upgrade_auto", 1.0f, 0.04f, -8.8f, "UI_2", 0.8f, 0.4f);
+		Obj("Shop/shop_UI_android_sel2/shop_armor_repair", 1.0f, -0.9f, -8.8f, "UI_3", 0.8f, 0.4f);
 		float[] tabY = { 1.21658f, 0.59f, -0.027612f, -0.65726f, -1.3924f };
-		for (int i = 0; i < 5; i++) O("Shop/shop_01_bt_gun0" + (i + 1), -3.4f, tabY[i], 9.5f, i < 4 ? "UI_Gun" + (i + 1) : "UI_HpCenter", 0.9f, 0.5f);
-		O("Shop/selectBar", -3.4f, 1.04f, 9.6f, null, 1, 0.55f);
-		O("Shop/shop_05_bt_main", 2.5f, 2.0f, 9.5f, "UI_MAINMENU", 0.6f, 0.4f);
-		O("Shop/shop_05_bt_next", 2.5f, -2.05f, 9.5f, "UI_Next", 0.6f, 0.4f);
-		O("Shop/shop_05_bt_upgrade", 0.3f, -1.9f, 9.5f, "UI_UpGradeButton", 0.7f, 0.4f);
-		O("Shop/shop_05_bt_cashshop", -1.8f, -2.05f, 9.5f, "UI_CashShop", 0.7f, 0.35f);
-		O("Shop/shop_05_bt_x2", 1.1f, -1.9f, 9.5f, "UI_Button1", 0.5f, 0.4f);
-		O("Shop/shop_05_bt_max", 1.7f, -1.9f, 9.5f, "UI_Button2", 0.5f, 0.4f);
-		O("Shop/attx2", 0.5f, 0.9f, 9.5f);
-		O("Shop/coolx2", 0.9f, 0.9f, 9.5f);
+		for (int i = 0; i < 5; i++) Obj("Shop/shop_01_bt_gun0" + (i + 1), -3.4f, tabY[i], 9.5f, i < 4 ? "UI_Gun" + (i + 1) : "UI_HpCenter", 0.9f, 0.5f);
+		Obj("Shop/selectBar", -3.4f, 1.04f, 9.6f, null, 1, 0.55f);
+		Obj("Shop/shop_05_bt_main", 2.5f, 2.0f, 9.5f, "UI_MAINMENU", 0.6f, 0.4f);
+		Obj("Shop/shop_05_bt_next", 2.5f, -2.05f, 9.5f, "UI_Next", 0.6f, 0.4f);
+		Obj("Shop/shop_05_bt_upgrade", 0.3f, -1.9f, 9.5f, "UI_UpGradeButton", 0.7f, 0.4f);
+		Obj("Shop/shop_05_bt_cashshop", -1.8f, -2.05f, 9.5f, "UI_CashShop", 0.7f, 0.35f);
+		Obj("Shop/shop_05_bt_x2", 1.1f, -1.9f, 9.5f, "UI_Button1", 0.5f, 0.4f);
+		Obj("Shop/shop_05_bt_max", 1.7f, -1.9f, 9.5f, "UI_Button2", 0.5f, 0.4f);
+		Obj("Shop/attx2", 0.5f, 0.9f, 9.5f);
+		Obj("Shop/coolx2", 0.9f, 0.9f, 9.5f);
 		for (int i = 0; i < 10; i++)
 		{
-			O("Shop/shop_05_damage" + i, -1.2f + 0.15f * i, 0.2f, 9.5f, null, 0.12f, 0.1f);
-			O("Shop/shop_05_speed_on" + i, -1.2f + 0.15f * i, 0, 9.5f, null, 0.12f, 0.1f);
+			Obj("Shop/shop_05_damage" + i, -1.2f + 0.15f * i, 0.2f, 9.5f, null, 0.12f, 0.1f);
+			Obj("Shop/shop_05_speed_on" + i, -1.2f + 0.15f * i, 0, 9.5f, null, 0.12f, 0.1f);
 		}
-		for (int i = 2; i <= 4; i++) O("Shop/GunLock" + i, -3.4f, tabY[i - 1], 9.4f, "Untagged", 0.9f, 0.5f);
-		O("Shop/gunImage", -0.6f, 1.0f, 9.6f, null, 1.2f, 0.6f);
-		O("Shop/gunText", -0.6f, 1.5f, 9.6f, null, 1.2f, 0.2f);
+		for (int i = 2; i <= 4; i++) Obj("Shop/GunLock" + i, -3.4f, tabY[i - 1], 9.4f, "Untagged", 0.9f, 0.5f);
+		Obj("Shop/gunImage", -0.6f, 1.0f, 9.6f, null, 1.2f, 0.6f);
+		Obj("Shop/gunText", -0.6f, 1.5f, 9.6f, null, 1.2f, 0.2f);
 		var shop = With<Shop>(root);
 		shop.shopBgm = Prefabs["shopBgm"];
 		shop.number = Prefabs["digit"];
@@ -317,9 +317,9 @@ public static class Scene
 		shop.goldSound = Prefabs["goldSound"];
 		shop.selectSound = Prefabs["selectSound"];
 		shop.cashShop = Prefabs["cashShop"];
-		(shop.gun1Tex, shop.gun2Tex, shop.gun3Tex, shop.gun4Tex, shop.hpTex) = (T("gunBT_01"), T("gunBT_02"), T("gunBT_03"), T("gunBT_04"), T("armorBT"));
-		(shop.redBox, shop.blueBox, shop.blackBox) = (T("box_red"), T("box_blue"), T("box_black"));
-		(shop.hpRepairTex_on, shop.hpUpgradeTex_on, shop.hpRepairTex_lock, shop.hpUpgradeTex_lock) = (T("repair_on"), T("upgrade_on"), T("repair_lock"), T("upgrade_lock"));
+		(shop.gun1Tex, shop.gun2Tex, shop.gun3Tex, shop.gun4Tex, shop.hpTex) = (Art("gunBT_01"), Art("gunBT_02"), Art("gunBT_03"), Art("gunBT_04"), Art("armorBT"));
+		(shop.redBox, shop.blueBox, shop.blackBox) = (Art("box_red"), Art("box_blue"), Art("box_black"));
+		(shop.hpRepairTex_on, shop.hpUpgradeTex_on, shop.hpRepairTex_lock, shop.hpUpgradeTex_lock) = (Art("repair_on"), Art("upgrade_on"), Art("repair_lock"), Art("upgrade_lock"));
 		Prefab("shop", root);
 	}
 }
