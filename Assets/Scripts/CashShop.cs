@@ -14,7 +14,8 @@ public class CashShop : MonoBehaviour
 		cancelButton = GameObject.Find(this.gameObject.name + "/Cancel");
 		cancelButton.renderer.material.SetTexture("_MainTex", Resources.Load("UI/PopUp/popup_png/cancelBT") as Texture2D);
 		
-		shop = GameObject.Find ("Shop").GetComponent<Shop>();
+		GameObject obj = GameObject.Find ("Shop");
+		shop = obj.GetComponent<Shop>();
 		
 		this.gameObject.name = "CashShop";
 		
